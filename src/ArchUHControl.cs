@@ -751,7 +751,7 @@ namespace TTR01D_U01
 			// Rows
 			//
 			if (page == 0) IndexPrintRow = 0;
-			while (IndexPrintRow < this.dataTableUH.Rows.Count - 1)
+			while (IndexPrintRow < this.dataTableUH.Rows.Count)
 			{
 				// Keeps two line heights free above the bottom edge of the page.
 				if ((rc.Y + m_size.Height) > (rect.Bottom - m_size.Height * 2.0f))

@@ -820,20 +820,10 @@ public class ContControl: UserControl
             tbtnorm.Text = (string)src["tnorm"];
             row["tnize"] = src["tnize"];
             tbtnize.Text = (string)src["tnize"];
-            // This compares against the Cyrillic text, while SetFromBytes writes "CO" in Latin
-            // letters for heating, so rows it produced take the else branch here.
-            if ((string)row[0] == "СО")
-            {
-                lbTopr.Text = "Топр, мин";
-                tbtnorm.Visible = true;
-                lbtnorm.Visible = true;
-            }
-            else
-            {
-                lbTopr.Text = "Топр, сек";
-                tbtnorm.Visible = false;
-                lbtnorm.Visible = false;
-            }
+            // As SetFromBytes shows it: Топр in minutes for heating ("CO" in Latin letters),
+            // tнорм only for hot water.
+            lbTopr.Text = ((string)row[0] == "CO") ? "Топр, мин" : "Топр, сек";
+            tbtnorm.Visible = lbtnorm.Visible = ((string)row[0] == "ГВ");
             row["DateTime"] = src["DateTime"];
             labelTime.Text = (string)src["DateTime"];
             labelTime.Visible = true;
@@ -976,12 +966,12 @@ public class ContControl: UserControl
                     Utils.u16_to_bytes_le((ushort)fcg.value_from_text_Tmin(), bv, 0);
                     break;
                 case 0x0A:
-                    // Both normal and lowered temperature are read through the same conversion
-                    // method of the dialog.
                     Utils.i16_to_bytes_le((short)fcg.value_from_text_tnorm(), bv, 0);
                     break;
                 case 0x0C:
-                    Utils.i16_to_bytes_le((short)fcg.value_from_text_tnorm(), bv, 0);
+                    // tниже goes through the conversion that the dialog validates it with, which
+                    // turns ВЫКЛ for hot water into its code.
+                    Utils.i16_to_bytes_le((short)fcg.value_from_text_tnize(), bv, 0);
                     break;
                 case 0x0E:
                     Utils.i16_to_bytes_le((short)fcg.value_from_text_tAlow(), bv, 0);

@@ -342,6 +342,7 @@ namespace TTR01D_U01
             this.grtlCtrl.Name = "grtlCtrl";
             this.grtlCtrl.Size = new System.Drawing.Size(369, 87);
             this.grtlCtrl.TabIndex = 0;
+            this.grtlCtrl.TableName = "TableGrtl";
             // 
             // groupBoxTemprGraf
             // 
@@ -362,6 +363,7 @@ namespace TTR01D_U01
             this.grftCtrl.Name = "grftCtrl";
             this.grftCtrl.Size = new System.Drawing.Size(369, 87);
             this.grftCtrl.TabIndex = 0;
+            this.grftCtrl.TableName = "TableGrft";
             // 
             // groupBoxWeek
             // 

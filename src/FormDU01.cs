@@ -769,7 +769,10 @@ namespace TTR01D_U01
                 System.IO.FileStream file = null;
                 try {
                     file = System.IO.File.OpenRead(sFileName);
-                    FileArray = new byte[file.Length];
+                    // Padded with 0xFF (erased flash) to whole 1024-byte pages, the unit that is
+                    // written and compared.
+                    FileArray = new byte[(file.Length + 1023) / 1024 * 1024];
+                    for (long i = file.Length; i < FileArray.Length; i++) FileArray[i] = 0xFF;
                     // A single Read call is trusted to fill the whole array.
                     file.Read(FileArray, 0, (int)file.Length);
                     res = true;
@@ -921,8 +924,7 @@ namespace TTR01D_U01
             bool equa = true;
             for (int i = 0; i < 128; i++) {
 
-                // The file length is assumed to be a multiple of 1024; otherwise the last block
-                // copy or comparison runs past the end of FileArray.
+                // FileArray is padded to whole pages when loaded, so the block lies inside it.
                 if (FileArray[AddrPage + AddrBuff + i] != arr[i]) {
                     equa = false;
                     MessageStatus("Нет соответствия ПО", 8, equa);
@@ -931,9 +933,9 @@ namespace TTR01D_U01
                 }
             }
 
-            // On a mismatch no new request is sent and LoaderState stays set, so the download
-            // stops with only the mismatch message and the buttons stay disabled.
-            if (equa) {
+            // A mismatch ends the download as every other failure does.
+            if (!equa) LoaderState = LOADER_STATE.STOPDW;
+            else {
                 MessageStatus("Проверка ПО", 8, true);
 
                 AddrBuff += 128;
