@@ -505,7 +505,8 @@ namespace TTR01D_U01
                 }
             }
 
-            if (!NotError)
+            // A bad header keeps its own message, which this one would overwrite.
+            if (!NotError && AddrArecUH <= (0x8000 - ArchUHControl.SIZEAREC))
             {
                 MessageStatus("Ошибка при получении архива", 5, NotError);
             }
@@ -688,6 +689,9 @@ namespace TTR01D_U01
                 System.Xml.XmlReaderSettings xmlSettings = new System.Xml.XmlReaderSettings();
                 // DTD processing is refused so a loaded file cannot pull in outside entities.
                 xmlSettings.DtdProcessing = System.Xml.DtdProcessing.Prohibit;
+                // The fixed-size texts of the device (user data, version) keep their zero padding,
+                // which WriteXml writes as it is; it must read back.
+                xmlSettings.CheckCharacters = false;
                 using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(dlg.FileName, xmlSettings)) {
                     ds.ReadXml(reader, XmlReadMode.ReadSchema);
                 }

@@ -310,6 +310,7 @@ namespace TTR01D_U01 {
             labelTime.ForeColor = ((string)rowIn["CRC"] == "Да") ? Color.Green : Color.Tomato;
             labelTime.Visible = true;
 
+            row["Version"] = rowIn["Version"];
             tbVersion.Text = (string)rowIn["Version"];
 
             try {
