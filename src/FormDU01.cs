@@ -19,6 +19,7 @@ namespace TTR01D_U01
         {
             tbLog.Visible = false;
             tbLog.Visible = false;
+            ClearEditMenus(this);
             
             // The product version is appended so the title shows which build is running.
             this.Text =  this.Text + " верс. " + Application.ProductVersion;
@@ -30,6 +31,18 @@ namespace TTR01D_U01
             modbusCtrl.UartSpeed = Properties.Settings.Default.UartSpeed;
             modbusCtrl.ModbusAddr = Properties.Settings.Default.ModbusAddr;
             modbusCtrl.WaitPeriod = Properties.Settings.Default.WaitPeriod;
+        }
+
+        /// <summary>
+        /// Mono gives every TextBox an edit menu of its own, which a right click opens instead of
+        /// the "изменить" menu strip set on the box; on Windows a box has no such menu.
+        /// </summary>
+        private static void ClearEditMenus(Control parent)
+        {
+            foreach (Control c in parent.Controls) {
+                if (c.ContextMenuStrip != null) c.ContextMenu = null;
+                ClearEditMenus(c);
+            }
         }
 
         private void FormDU01_FormClosing(object sender, FormClosingEventArgs e)
@@ -639,6 +652,10 @@ namespace TTR01D_U01
             if (DialogResult.OK == pDialog.ShowDialog())
             {
                 IndexPrintPage = 0;
+                // Mono's PrintDialog leaves a printing controller on the document, which the
+                // preview then prints through (to the printer, with no page shown); with none set,
+                // the preview uses its own, as it does on Windows.
+                printDocument.PrintController = null;
 
                 printPreviewDialog.Icon = this.Icon;
                 printPreviewDialog.Size = this.Size - new Size(10, 15);

@@ -97,6 +97,23 @@ namespace TTR01D_U01.Tests
         }
 
         [Fact]
+        public void Job11_OkInThePrintDialogOpensAPreviewOfThePages()
+        {
+            using (FormDU01 f = Open(Hours(10)))
+            {
+                PrintDocument doc = Ui.Get<PrintDocument>(f, "printDocument");
+                bool preview = false;
+                int pages = 0;
+                doc.PrintPage += (s, e) => { pages++; preview = doc.PrintController.IsPreview; };
+                Ui.OnButton("DialogForm", "OK");
+                Ui.OnForm(d => d is PrintPreviewDialog, d => d.Close());
+                Ui.Click(f, "btArchPrint_Click");
+                Assert.Equal(1, pages);
+                Assert.True(preview);
+            }
+        }
+
+        [Fact]
         public void Job12_ExcelFillsTheTemplateOrReportsAnError()
         {
             // The program looks for the template beside its executable, which here is the test host.

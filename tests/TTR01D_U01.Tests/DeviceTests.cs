@@ -154,6 +154,8 @@ namespace TTR01D_U01.Tests
             using (FormDU01 f = dev.Open())
             {
                 LoadSettings(f);
+                // a right click opens the "изменить" strip, not an edit menu of the box
+                Assert.Null(Ui.Get<TextBox>(Ui.Get<Control>(f, "contCtrl"), "tbKupr").ContextMenu);
                 Change<FormChangeCont>(f, "contCtrl", 0x02, d => d.tbParam.Text = T(3.5),
                     () => (string)Row(f, "contCtrl")["Kupr"] == T(3.5));
                 Change<FormChangePump>(f, "pumpCtrl", 0, d => d.tbParam.Text = "СТОП",

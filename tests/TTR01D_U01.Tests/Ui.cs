@@ -82,7 +82,16 @@ namespace TTR01D_U01.Tests
             });
         }
 
-        static void OnForm(Func<Form, bool> match, Action<Form> act)
+        /// <summary>
+        /// Presses a button of the next modal form whose type name holds typeName.
+        /// </summary>
+        internal static void OnButton(string typeName, string button)
+        {
+            OnForm(f => f.GetType().FullName.Contains(typeName), f =>
+                f.Controls.Cast<Control>().OfType<Button>().First(b => b.Text == button).PerformClick());
+        }
+
+        internal static void OnForm(Func<Form, bool> match, Action<Form> act)
         {
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
             t.Tick += delegate
