@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the program with its stand-ins: the device stand-in (stubs/Device) on a socat pty pair,
-# the Excel stand-in (stubs/Excel) beside the program, and a PDF printer (CUPS with cups-pdf) when
+# the Excel stand-in (stubs/Excel) beside the program, and a PDF printer (stubs/printer/setup.sh) when
 # no printer is installed. Pick the port /tmp/ttr01d-port in the status bar. Needs a display: run it
 # on a desktop, or under `xvfb-run -a`. Arguments go to the device stand-in ([ADDRESS] [--flash FILE]).
 set -e
@@ -9,12 +9,7 @@ for p in src stubs/Device stubs/Excel; do dotnet build "$p" -c Release -nologo -
 out=src/bin/Release/net48
 cp stubs/Excel/bin/Release/net48/ExcelStub.dll "$out/"
 gcc -shared -fPIC -o stubs/ptyfix/ptyfix.so stubs/ptyfix/ptyfix.c -ldl
-if ! lpstat -d 2>/dev/null | grep -q "system default destination"; then
-  pgrep -x cupsd >/dev/null || cupsd
-  sleep 1
-  lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd
-  lpadmin -d PDF
-fi
+stubs/printer/setup.sh
 socat pty,raw,echo=0,link=/tmp/ttr01d-device pty,raw,echo=0,link=/tmp/ttr01d-port &
 socat_pid=$!
 sleep 1

@@ -99,6 +99,7 @@ namespace TTR01D_U01.Tests
         [Fact]
         public void Job11_OkInThePrintDialogOpensAPreviewOfThePages()
         {
+            Assert.NotEmpty(PrinterSettings.InstalledPrinters);  // else Mono's preview stops on "No printers are installed"
             using (FormDU01 f = Open(Hours(10)))
             {
                 PrintDocument doc = Ui.Get<PrintDocument>(f, "printDocument");
