@@ -276,6 +276,18 @@ namespace TTR01D_U01.Tests
                 Assert.Equal(hours.OrderByDescending(h => h, StringComparer.Ordinal), hours);
                 Assert.Equal("K>СО: Норм; Н>H1; ", table.Rows[0]["Mode"]);
                 Assert.Equal("СБРС ", table.Rows[table.Rows.Count - 1]["Events"]);
+
+                // A second click, once the first records have come, stops the read: nothing is
+                // asked after the answer in flight.
+                bool clicked = false;
+                Ui.Get<ModbusControl>(f, "modbusCtrl").EndOfReadFileRecords += (s, e) =>
+                {
+                    if (!clicked) { clicked = true; Ui.Click(f, "btGetArchUH_Click"); }
+                };
+                Ui.Click(f, "btGetArchUH_Click");
+                Ui.Pump(1000);
+                Assert.Equal(8, Ui.Get<int>(f, "NumArecUH"));
+                Assert.Equal(0u, Ui.Get<uint>(f, "OldArecUH"));
             }
         }
 
