@@ -168,7 +168,8 @@ namespace TTR01D_U01
                 msg = ex.Message;
             }
             ask.NotError = (msg == null);
-            BeginInvoke((MethodInvoker)delegate { Complete(ask, count, msg); });
+            try { BeginInvoke((MethodInvoker)delegate { Complete(ask, count, msg); }); }
+            catch (InvalidOperationException) { } // the window is closed: the answer is dropped
         }
 
         private static string CheckAnswer(ModbusAsk ask, int count, int expected)

@@ -1,9 +1,11 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -64,6 +66,39 @@ namespace TTR01D_U01.Tests
                 ReadCurrent(f);
                 Assert.Equal("Прием текущих значений ... ОШИБКА", Ui.Status(f));
             }
+        }
+
+        [Fact]
+        public void Job1_ClosingWhileARequestWaitsDropsItsAnswer()
+        {
+            // In a process of its own, as the program runs: the test host outlives an exception
+            // of a worker thread, which ends the program.
+            ProcessStartInfo run = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TTR01D_U01.Tests.exe") + " " + dev.Port);
+            run.UseShellExecute = false;
+            run.RedirectStandardError = true;
+            Process p = Process.Start(run);
+            string err = p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.True(p.ExitCode == 0, p.ExitCode + " " + err);
+        }
+
+        /// <summary>
+        /// The run of Job1_ClosingWhileARequestWaitsDropsItsAnswer: the window closed while a
+        /// request to an address that no device answers waits, then the answer timeout passed.
+        /// </summary>
+        public static int Main(string[] args)
+        {
+            FormDU01 f = new FormDU01();
+            f.Show();
+            ModbusControl link = Ui.Get<ModbusControl>(f, "modbusCtrl");
+            link.ComPortName = args[0];
+            link.ModbusAddr = 5;
+            link.WaitPeriod = 300;
+            Ui.Click(f, "btGetCurr_Click");
+            Ui.Pump(100);
+            f.Close();
+            Ui.Pump(1000);
+            return 0;
         }
 
         [Fact]
@@ -154,8 +189,10 @@ namespace TTR01D_U01.Tests
             using (FormDU01 f = dev.Open())
             {
                 LoadSettings(f);
-                // a right click opens the "изменить" strip, not an edit menu of the box
-                Assert.Null(Ui.Get<TextBox>(Ui.Get<Control>(f, "contCtrl"), "tbKupr").ContextMenu);
+                // a right click opens the "изменить" strip, not Mono's edit menu of the box, which
+                // its ContextMenu getter hides but its right-click handler shows when it is set
+                Assert.Null(typeof(Control).GetField("context_menu", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .GetValue(Ui.Get<TextBox>(Ui.Get<Control>(f, "contCtrl"), "tbKupr")));
                 Change<FormChangeCont>(f, "contCtrl", 0x02, d => d.tbParam.Text = T(3.5),
                     () => (string)Row(f, "contCtrl")["Kupr"] == T(3.5));
                 Change<FormChangePump>(f, "pumpCtrl", 0, d => d.tbParam.Text = "СТОП",
@@ -303,18 +340,27 @@ namespace TTR01D_U01.Tests
                 bool tnorm;
                 using (FormDU01 f = dev.Open())
                 {
+                    // a hot-water loop, with tнорм shown and Топр in seconds, on the settings tab
+                    ModbusControl link = Ui.Get<ModbusControl>(f, "modbusCtrl");
+                    Assert.True(link.Request_WriteMultiplyRegisters(1024, new byte[] { 2, 1 }, 0));
+                    Ui.Pump(300);
+                    Ui.Get<TabControl>(f, "tabCtrl").SelectedIndex = 1;
                     LoadSettings(f);
                     ReadCurrent(f);
                     Ui.Call(Ui.Get<Control>(f, "archUHCtrl"), "SetTable", ArchiveTests.Hours(5));
                     saved = controls.Select(c => Dump(f, c)).ToArray();
                     topr = Ui.Get<Label>(Ui.Get<Control>(f, "contCtrl"), "lbTopr").Text;
                     tnorm = Ui.Get<TextBox>(Ui.Get<Control>(f, "contCtrl"), "tbtnorm").Visible;
+                    Assert.True(tnorm);
+                    Assert.True(link.Request_WriteMultiplyRegisters(1024, new byte[] { 2, 0 }, 0));
+                    Ui.Pump(300);
                     Ui.OnFileDialog(file);
                     Ui.Click(f, "btSaveXml_Click");
                 }
                 using (FormDU01 g = new FormDU01())
                 {
                     g.Show();
+                    Ui.Get<TabControl>(g, "tabCtrl").SelectedIndex = 1;
                     Ui.OnFileDialog(file);
                     Ui.Click(g, "btLoadXml_Click");
                     Assert.Equal(saved, controls.Select(c => Dump(g, c)).ToArray());
