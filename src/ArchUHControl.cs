@@ -546,7 +546,7 @@ namespace TTR01D_U01
 			
 			//
 			if (page == 0) IndexPrintRow = 0;
-			while (IndexPrintRow < this.dataTableUH.Rows.Count - 1)
+			while (IndexPrintRow < this.dataTableUH.Rows.Count)
 			{
 				// Stops before a row would cross the bottom limit and asks for another page.
 				if ((yline + hline) > 276)
@@ -1253,7 +1253,7 @@ namespace TTR01D_U01
 			createPrintListsData();
 			updatePrintLimits(plotEnable);
 			//
-			if (PrintSectCount > 1)
+			if (PrintSectCount > 0)
 			{
 				printChart(g, plotEnable);
 				printXTick(g);

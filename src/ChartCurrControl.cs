@@ -326,8 +326,8 @@ namespace TTR01D_U01
                 // Font.
                 SizeF szsz = g.MeasureString(theText, this.Font);
                 RectangleF theRect = new RectangleF(pf, new SizeF(szsz.Height, szsz.Height));
-                // Marker hit areas are rebuilt on every paint in drawing order, and the mouse
-                // handler indexes them by that same order.
+                // Marker hit areas are rebuilt on every paint in series order, and the mouse
+                // handler indexes them by series.
                 _mouseRectangles.Add(theRect);
 
                 if (check == true) 
@@ -373,14 +373,15 @@ namespace TTR01D_U01
 
             for (int n = 0; n < 8; ++n )
             {
-                // A series with empty text gets no legend marker, but its row is still skipped so
-                // the others keep their positions.
+                // A series with empty text gets no legend marker and an empty hit area, but its
+                // row is still skipped so the others keep their positions.
                 if (strCheckBoxes[n].Length > 0) 
                 {
                     DrawOneCheckBox(g, colorsCheckBoxes[n],
                         new PointF(xx, yy),
                         strCheckBoxes[n], checkBoxes[n]);
                 }
+                else _mouseRectangles.Add(RectangleF.Empty);
                 yy += checkBoxHeight;
             }
         }
@@ -410,6 +411,8 @@ namespace TTR01D_U01
                 //======
                 for (int i = 0; i < YLimMax; i += tickY)
                 {
+                    // Values below the lower limit lie outside the plot area.
+                    if (i <= YLimMin) continue;
                     PointF pfY = Point2D(0, i);
                     Single sY = pfY.Y;
 

@@ -232,6 +232,12 @@ namespace TTR01D_U01
                         chartData.Flags |= (1 << 7);
                     }
 
+                    lastTzd = chartData.tt[0];
+                    lastTup = chartData.tt[1];
+                    lastTnv = chartData.tt[2];
+                    lastTkn = chartData.tt[3];
+                    lastTav = chartData.tt[4];
+
                     ChartDataList.Add(chartData);
                     chartData.Hour = Utils.IncrementHour(chartData.Hour);
                 }
@@ -286,7 +292,7 @@ namespace TTR01D_U01
                         chartData.Flags |= (1 << 7);
                     }
 
-                    // Only values from this branch are remembered for later gaps. Each value is
+                    // Remembered for later gaps, as in the first row's branch. Each value is
                     // either a real reading or an earlier carried value.
                     lastTzd = chartData.tt[0];
                     lastTup = chartData.tt[1];
@@ -385,9 +391,9 @@ namespace TTR01D_U01
 
         private void DrawXTick_FromChartDataList(Graphics g)
         {
+            using (StringFormat sf = new StringFormat())
             using (Pen pen = new Pen(Color.LightGray, 1)) {
                 pen.DashStyle = DashStyle.Dash;
-                StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Center;
 
                 // Picks a label interval in hours so the X labels stay readable as the number of
@@ -445,9 +451,9 @@ namespace TTR01D_U01
 
         private void DrawYTick_FromChartDataList(Graphics g)
         {
+            using (StringFormat sf = new StringFormat())
             using (Pen pen = new Pen(Color.LightGray, 1)) {
                 pen.DashStyle = DashStyle.Dash;
-                StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Near;
 
                 // The step is recomputed from the padded limits.
@@ -537,8 +543,8 @@ namespace TTR01D_U01
             ptX += sizeW;
             
             for (int i = 0; i < 5; i++) {
-                // Channels with empty text get no circle and no hit area, but they still take up
-                // their row.
+                // Channels with empty text get no circle and an empty hit area, but they still
+                // take up their row.
                 if (strCheckBoxes[i].Length > 0) {
                     SizeF sf = g.MeasureString(strCheckBoxes[i], Font);
                     PointF pointF = new PointF(ptX, ptY);
@@ -558,6 +564,7 @@ namespace TTR01D_U01
                         g.DrawString(strCheckBoxes[i], Font, brush, pointF);
                     }
                 }
+                else MouseRectangles.Add(RectangleF.Empty);
                 ptY += sizeH;
             }
         }
@@ -570,12 +577,13 @@ namespace TTR01D_U01
         private void ChartHControl_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left) {
-                GraphicsPath gp = new GraphicsPath();
-                for (int i = 0; i < MouseRectangles.Count; i++) {
-                    gp.AddEllipse(MouseRectangles[i]);
-                    if (gp.IsVisible(e.Location)) {
-                        checkBoxes[i] = !checkBoxes[i];
-                        break;
+                using (GraphicsPath gp = new GraphicsPath()) {
+                    for (int i = 0; i < MouseRectangles.Count; i++) {
+                        gp.AddEllipse(MouseRectangles[i]);
+                        if (gp.IsVisible(e.Location)) {
+                            checkBoxes[i] = !checkBoxes[i];
+                            break;
+                        }
                     }
                 }
                 UpdateYLimits();

@@ -291,8 +291,8 @@ namespace TTR01D_U01
                     if (checkBoxes[i] && chartItemL.tt[i] > T_ERR)
                     {
 
-                        // A marker point is taken only while its sample is a left end. A marker on
-                        // the last sample therefore gets no circle or value box.
+                        // A marker point is taken here while its sample is a left end, and after
+                        // the loop for the last sample.
                         if (IsMarkerEnable && indexOfChartItem == MarkerX)
                         {
                             chartItemM = chartItemL;
@@ -321,6 +321,12 @@ namespace TTR01D_U01
                 indexOfChartItem++;
             }
             for (int i = 0; i < N_CHARTS; i++)
+                if (checkBoxes[i] && chartItemL.tt[i] > T_ERR && IsMarkerEnable && indexOfChartItem == MarkerX)
+                {
+                    chartItemM = chartItemL;
+                    PointMarker[i] = Chart2D(indexOfChartItem, chartItemM.tt[i]);
+                }
+            for (int i = 0; i < N_CHARTS; i++)
             {
                 // X == 0 means no point was recorded, because plotted points always lie right of
                 // MarginLeft.
@@ -337,8 +343,8 @@ namespace TTR01D_U01
                             // as "20.0".
                             String str = String.Format("{0:F1}", (chartItemM.tt[i] + 2) / 128f);
                             SizeF sz = g.MeasureString(str, this.Font);
-                            g.DrawRectangle(pen, point.X, point.Y, sz.Width, sz.Height);
                             g.FillRectangle(Brushes.WhiteSmoke, point.X, point.Y, sz.Width, sz.Height);
+                            g.DrawRectangle(pen, point.X, point.Y, sz.Width, sz.Height);
                             g.DrawString(str, this.Font, Brushes.Black, point);
                         }
                     }
@@ -349,9 +355,9 @@ namespace TTR01D_U01
         //********************************************************************
         private void DrawXTick(Graphics g)
         {
+            using (StringFormat stringFormat = new StringFormat())
             {
                 String strLabel = null;
-                StringFormat stringFormat = new StringFormat();
                 stringFormat.Alignment = StringAlignment.Center;
 
                 // линии сетки
@@ -417,8 +423,8 @@ namespace TTR01D_U01
                         PointF point = Chart2D(MarkerX, YLimMin);
                         point.X -= size.Width / 2;
                         point.Y -= size.Height;
-                        g.DrawRectangle(pen, point.X, point.Y, size.Width, size.Height);
                         g.FillRectangle(Brushes.WhiteSmoke, point.X, point.Y, size.Width, size.Height);
+                        g.DrawRectangle(pen, point.X, point.Y, size.Width, size.Height);
                         g.DrawString(strLabel, this.Font, Brushes.Black, point, stringFormat);                        
                     }
 
@@ -431,10 +437,10 @@ namespace TTR01D_U01
         {
             // линии сетки
 
+            using (StringFormat stringFormat = new StringFormat())
             using (Pen dashedPen = new Pen(Color.LightGray, 1))
             {
                 dashedPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                StringFormat stringFormat = new StringFormat();
                 stringFormat.Alignment = StringAlignment.Near;
 
                 {
@@ -486,8 +492,8 @@ namespace TTR01D_U01
 
                 for (int i = 0; i < N_CHARTS; i++)
                 {
-                    // Entries with empty text get no hit circle but still take their row.
-                    // MouseRect indices then no longer line up with channel numbers.
+                    // Entries with empty text get an empty hit area but still take their row, so
+                    // MouseRect indices line up with channel numbers.
                     if (strCheckBoxes[i].Length > 0)
                     {
                         SizeF size = g.MeasureString(strCheckBoxes[i], this.Font);
@@ -516,6 +522,7 @@ namespace TTR01D_U01
                             g.DrawString(strCheckBoxes[i], this.Font, brush, point);
                         }
                     }
+                    else MouseRect.Add(RectangleF.Empty);
                     y += dy;
                 }
             }
@@ -569,19 +576,21 @@ namespace TTR01D_U01
         private bool UpdateCheckBoxes(Point location)
         {
             bool ret = false;
-            GraphicsPath gp = new GraphicsPath();
-            for (int i = 0; i < MouseRect.Count; i++)
+            using (GraphicsPath gp = new GraphicsPath())
             {
-                // The path collects ellipses as the loop runs. Earlier ellipses have already
-                // missed the point, so a hit always comes from the ellipse just added.
-                gp.AddEllipse(MouseRect[i]);
-                if (gp.IsVisible(location))
+                for (int i = 0; i < MouseRect.Count; i++)
                 {
-                    checkBoxes[i] = !checkBoxes[i];
-                    ret = true;
-                    UpdateYLimits();
-                    Invalidate();
-                    break;
+                    // The path collects ellipses as the loop runs. Earlier ellipses have already
+                    // missed the point, so a hit always comes from the ellipse just added.
+                    gp.AddEllipse(MouseRect[i]);
+                    if (gp.IsVisible(location))
+                    {
+                        checkBoxes[i] = !checkBoxes[i];
+                        ret = true;
+                        UpdateYLimits();
+                        Invalidate();
+                        break;
+                    }
                 }
             }
             return ret;
@@ -590,9 +599,11 @@ namespace TTR01D_U01
         //********************************************************************        
         private bool IsInRectLegend(Point pt)
         {
-            GraphicsPath gp = new GraphicsPath();
-            gp.AddRectangle(RectLegend);
-            return gp.IsVisible(pt);
+            using (GraphicsPath gp = new GraphicsPath())
+            {
+                gp.AddRectangle(RectLegend);
+                return gp.IsVisible(pt);
+            }
         }
 
         //********************************************************************        

@@ -316,6 +316,13 @@ namespace TTR01D_U01
                 now = next;
                 elem++;
             }
+            // The last point is no segment's left end, so a marker on it is taken here.
+            for (int i = 0; i < N_CHARTS; i++)
+                if (checkBoxes[i] && now.tt[i] > T_ERR && IsMarkerEnable && elem == MarkerX)
+                {
+                    mark = now;
+                    ptf_mark[i] = Chart2D(elem, mark.tt[i]);
+                }
             for (int i = 0; i < N_CHARTS; i++)
             {
                 // An X of 0 means no marker point was stored for this series. A real plot point
@@ -332,8 +339,8 @@ namespace TTR01D_U01
                         // as "20.0".
                         string s = string.Format("{0:F1}", ((float)(mark.tt[i] + 2) / 128));
                         SizeF size = g.MeasureString(s, Font);
-                        g.DrawRectangle(pen2, p.X, p.Y, size.Width, size.Height);
                         g.FillRectangle(Brushes.WhiteSmoke, p.X, p.Y, size.Width, size.Height);
+                        g.DrawRectangle(pen2, p.X, p.Y, size.Width, size.Height);
                         g.DrawString(s, Font, Brushes.Black, p);
                     }
                 }
@@ -343,10 +350,10 @@ namespace TTR01D_U01
         private void DrawXTick(Graphics g)
         {
             string Marker_s = null;
-            StringFormat sf = new StringFormat();
-            sf.Alignment = StringAlignment.Center;
+            using (StringFormat sf = new StringFormat())
             using (Pen pen = new Pen(Color.LightGray, 1))
             {
+                sf.Alignment = StringAlignment.Center;
                 pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 // The X labels are thinned so that about seven or fewer are drawn. For example, 48
                 // sections give x_scale 6, so a label appears every 6 hours.
@@ -384,8 +391,8 @@ namespace TTR01D_U01
                         PointF p = Chart2D(MarkerX, YLimMin);
                         p.X -= size.Width / 2;
                         p.Y -= size.Height;
-                        g.DrawRectangle(pen2, p.X, p.Y, size.Width, size.Height);
                         g.FillRectangle(Brushes.WhiteSmoke, p.X, p.Y, size.Width, size.Height);
+                        g.DrawRectangle(pen2, p.X, p.Y, size.Width, size.Height);
                         g.DrawString(Marker_s, Font, Brushes.Black, p, sf);
                     }
                 }
@@ -394,10 +401,10 @@ namespace TTR01D_U01
 
         private void DrawYTick(Graphics g)
         {
+            using (StringFormat sf = new StringFormat())
             using (Pen pen = new Pen(Color.LightGray, 1))
             {
                 pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Near;
                 int dY = 0;
                 // Grid lines sit on multiples of YTick counted from zero, so 0 °C is always a grid
@@ -431,8 +438,8 @@ namespace TTR01D_U01
 
         private void DrawLegend(Graphics g)
         {
-            // MouseRect is rebuilt on every paint, one entry per legend item that has text, in
-            // series order. UpdateCheckBoxes hit-tests against the rectangles from the last paint.
+            // MouseRect is rebuilt on every paint, one entry per series (empty for an item without
+            // text). UpdateCheckBoxes hit-tests against the rectangles from the last paint.
             MouseRect.Clear();
             float x = RectLegend.X;
             float y = RectLegend.Y;
@@ -464,6 +471,7 @@ namespace TTR01D_U01
                         g.DrawString(strCheckBoxes[i], Font, sb, ptf);
                     }
                 }
+                else MouseRect.Add(RectangleF.Empty);
                 // Rows keep a fixed 21-pixel pitch even when an item is skipped for having no
                 // text.
                 y += dY;
@@ -511,19 +519,21 @@ namespace TTR01D_U01
         private bool UpdateCheckBoxes(Point location)
         {
             bool result = false;
-            System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
-            for (int i = 0; i < MouseRect.Count; i++)
+            using (System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath())
             {
-                gp.AddEllipse(MouseRect[i]);
-                if (gp.IsVisible(location))
+                for (int i = 0; i < MouseRect.Count; i++)
                 {
-                    checkBoxes[i] = !checkBoxes[i];
-                    result = true;
-                    // The Y limits depend on which series are enabled, so they are recomputed on
-                    // every toggle.
-                    UpdateYLimits();
-                    Invalidate();
-                    break;
+                    gp.AddEllipse(MouseRect[i]);
+                    if (gp.IsVisible(location))
+                    {
+                        checkBoxes[i] = !checkBoxes[i];
+                        result = true;
+                        // The Y limits depend on which series are enabled, so they are recomputed
+                        // on every toggle.
+                        UpdateYLimits();
+                        Invalidate();
+                        break;
+                    }
                 }
             }
             return result;
@@ -531,10 +541,12 @@ namespace TTR01D_U01
 
         private bool IsInRectLegend(Point pt)
         {
-            System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
-            gp.AddRectangle(RectLegend);
+            using (System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath())
+            {
+                gp.AddRectangle(RectLegend);
 
-            return gp.IsVisible(pt);
+                return gp.IsVisible(pt);
+            }
         }
 
         private void ChartControl_MouseDoubleClick(object sender, MouseEventArgs e)

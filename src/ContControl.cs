@@ -992,6 +992,7 @@ public class ContControl: UserControl
             // becomes register 1024 + 7 = 1031, so the Tag offsets must stay even.
             f.ChangeParam(1024 + (changingByte / 2), bv);
         }
+        fcg.Dispose();
     }
 }
 }

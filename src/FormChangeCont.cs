@@ -45,6 +45,7 @@ namespace TTR01D_U01
 			this.cmbBoxMode = new ComboBox();
 			base.SuspendLayout();
 			this.btCancel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.btCancel.CausesValidation = false;
 			this.btCancel.DialogResult = DialogResult.Cancel;
 			this.btCancel.Location = new Point(145, 125);
 			this.btCancel.Name = "btCancel";

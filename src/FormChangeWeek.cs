@@ -22,7 +22,7 @@ namespace TTR01D_U01
 
         /// <summary>
         /// Returns the chosen hour. Text that does not parse, such as "--", gives 24, one past the
-        /// last real hour. Typed numbers outside 0..255 wrap when cast to Byte, so 300 becomes 44.
+        /// last real hour. Only the listed hours can be chosen.
         /// </summary>
         internal Byte value_from_text_Hour()
         {
@@ -94,6 +94,7 @@ namespace TTR01D_U01
             // 
             // cmbBoxHH
             // 
+            this.cmbBoxHH.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbBoxHH.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.cmbBoxHH.FormattingEnabled = true;
             this.cmbBoxHH.Items.AddRange(new object[] {

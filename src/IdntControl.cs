@@ -344,6 +344,7 @@ namespace TTR01D_U01 {
                 // it is placed on a FormDU01.
                 parent.ChangeParam(260, ddd);
             }
+            fuser.Dispose();
         }
     }
 }

@@ -181,7 +181,7 @@ namespace TTR01D_U01
       // Three header bytes, two bytes per sub-reply, and two CRC bytes, plus the data bytes added
       // below.
       BytesToRead = 3 + rns.Length * 2 + 2;
-      for(int i = 0; i < fns.Length; i++)
+      for(int i = 0; i < rns.Length; i++)
       {
         BytesToRead += (int)nbs[i];
       }

@@ -248,7 +248,7 @@ namespace TTR01D_U01
           );
 
       }
-
+      form.Dispose();
     }
 
   }

@@ -58,7 +58,7 @@ namespace TTR01D_U01
                     // An out-of-range hour or minute shows as "--".
                     if ((Hour < 24) && (Minute < 60))
                     {
-                        sb.AppendFormat("{0:D2}", Hour, Minute);
+                        sb.AppendFormat("{0:D2}:{1:D2}", Hour, Minute);
                     }
                     else
                     {
@@ -187,6 +187,7 @@ namespace TTR01D_U01
                 // 0x60F. Only the hour is set; the minute byte goes out as 0.
                 fdu01.ChangeParam(0x600 + Tag / 2, bytes);
             }
+            fcw.Dispose();
         }
 
     }

@@ -64,6 +64,7 @@ namespace TTR01D_U01.Tests
                 Assert.Equal(6, points.Length);
                 int[] tzd = points.Select(p => ((int[])p.GetType().GetField("tt").GetValue(p))[0]).ToArray();
                 Assert.Equal(new[] { 50 * 128 + 5 * 64, 50 * 128 + 4 * 64, -8192, -8192, 50 * 128 + 64, 50 * 128 }, tzd);
+                Assert.True(Ui.MarkLastPoint(Ui.Get<Control>(f, "chartUHCtrl"), points.Length) > 0);
             }
         }
 
@@ -93,6 +94,18 @@ namespace TTR01D_U01.Tests
                 Assert.Equal(150, Ui.Get<int>(Ui.Get<Control>(f, "archUHCtrl"), "IndexPrintRow"));
                 Ui.Get<CheckBox>(f, "chbPlotChartArch").Checked = true;
                 Assert.Equal(1, PrintAll(f));
+            }
+            // two hours make one segment, which the chart page draws
+            using (FormDU01 f = Open(Hours(2)))
+            using (Bitmap bmp = new Bitmap(827, 1169))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                Ui.Get<CheckBox>(f, "chbPlotChartArch").Checked = true;
+                Control chart = Ui.Get<Control>(f, "chartUHCtrl");
+                Ui.Paint(chart).Dispose();
+                Ui.Call(chart, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 50, 15, 0));
+                Ui.Call(f, "printDocument_PrintPage", f, new PrintPageEventArgs(g, new Rectangle(50, 50, 727, 1069), new Rectangle(0, 0, 827, 1169), null));
+                Assert.True(Ui.Inked(bmp, Rectangle.FromLTRB(65, 145, 780, 1100)) > 0);
             }
         }
 

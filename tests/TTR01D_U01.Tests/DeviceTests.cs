@@ -149,6 +149,7 @@ namespace TTR01D_U01.Tests
                 int count = points.Count;
                 Ui.Pump(1500);
                 Assert.Equal(count, points.Count);
+                Assert.True(Ui.MarkLastPoint(Ui.Get<ChartUCControl>(f, "chartUCCtrl"), count) > 0);
             }
         }
 
@@ -198,10 +199,28 @@ namespace TTR01D_U01.Tests
                 Change<FormChangePump>(f, "pumpCtrl", 0, d => d.tbParam.Text = "СТОП",
                     () => (string)Row(f, "pumpCtrl")["Mode"] == "СТОП");
                 Assert.Equal("Н1", Row(f, "pumpCtrl")["Type"]);
+
+                // a click on "Нет" closes the dialog even with a value out of range in its box
+                Control cont = Ui.Get<Control>(f, "contCtrl");
+                ToolStripMenuItem change = Ui.Get<ToolStripMenuItem>(cont, "changeToolStripMenuItem");
+                change.Tag = 0x02;
+                DialogResult clicked = DialogResult.None;
+                Ui.OnForm(d => d is FormChangeCont, d =>
+                {
+                    TextBox box = ((FormChangeCont)d).tbParam;
+                    box.Focus();
+                    box.Text = "9";
+                    Ui.MouseClick(Ui.Get<Button>(d, "btCancel"));
+                    clicked = d.DialogResult;
+                    box.Text = T(3.5);
+                    d.DialogResult = DialogResult.Cancel;
+                });
+                Ui.Call(cont, "changeToolStripMenuItem_Click", change, EventArgs.Empty);
+                Assert.Equal(DialogResult.Cancel, clicked);
                 Change<FormUserIdnt>(f, "idntCtrl", null, d => d.tbUser.Text = "Тепловой пункт 2",
                     () => ((string)Row(f, "idntCtrl")["UserData"]).TrimEnd('\0') == "Тепловой пункт 2");
                 Change<FormChangeWeek>(f, "weekCtrl", "0x1E", d => Ui.Get<ComboBox>(d, "cmbBoxHH").Text = "20",
-                    () => (string)((DataTable)Ui.Call(Ui.Get<Control>(f, "weekCtrl"), "GetTable")).Rows[3][3] == "20");
+                    () => (string)((DataTable)Ui.Call(Ui.Get<Control>(f, "weekCtrl"), "GetTable")).Rows[3][3] == "20:00");
 
                 // tниже ВЫКЛ of a hot-water loop reaches the device as its code 1152
                 ModbusControl link = Ui.Get<ModbusControl>(f, "modbusCtrl");

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -42,6 +43,54 @@ namespace TTR01D_U01.Tests
         internal static string Status(FormDU01 f)
         {
             return Get<Label>(f, "statusLabel").Text;
+        }
+
+        /// <summary>
+        /// A left click as the mouse makes it: button down and up, as messages to the control.
+        /// </summary>
+        internal static void MouseClick(Control c)
+        {
+            IntPtr at = (IntPtr)((c.Height / 2 << 16) | (c.Width / 2));
+            foreach (int msg in new[] { 0x201, 0x202 })
+                typeof(Control).GetMethod("WndProc", Any).Invoke(c, new object[] { Message.Create(c.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });
+        }
+
+        /// <summary>
+        /// The control painted by its OnPaint onto a clear bitmap.
+        /// </summary>
+        internal static Bitmap Paint(Control c)
+        {
+            Bitmap bmp = new Bitmap(c.Width, c.Height);
+            using (Graphics g = Graphics.FromImage(bmp))
+                Call(c, "OnPaint", new PaintEventArgs(g, c.ClientRectangle));
+            return bmp;
+        }
+
+        /// <summary>
+        /// How many pixels inside r something was drawn on.
+        /// </summary>
+        internal static int Inked(Bitmap bmp, Rectangle r)
+        {
+            int n = 0;
+            for (int x = r.Left; x < r.Right; x++)
+                for (int y = r.Top; y < r.Bottom; y++)
+                    if (bmp.GetPixel(x, y).A != 0) n++;
+            return n;
+        }
+
+        /// <summary>
+        /// As a user does on a chart: a click on the first legend circle shows its series, a double
+        /// click sets the marker and the Right key moves it to the last point. Gives the pixels then
+        /// painted right of the plot area, where the last point's value box stands.
+        /// </summary>
+        internal static int MarkLastPoint(Control chart, int points)
+        {
+            Paint(chart).Dispose();
+            Call(chart, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 50, 15, 0));
+            Call(chart, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, chart.Width / 2, chart.Height / 2, 0));
+            for (int i = 0; i < points; i++) Call(chart, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Right));
+            using (Bitmap bmp = Paint(chart))
+                return Inked(bmp, Rectangle.FromLTRB(chart.Width - 36, 5, chart.Width, chart.Height - 40));
         }
 
         internal static void WaitFor(Func<bool> done, int ms = 15000)
