@@ -101,9 +101,7 @@ namespace TTR01D_U01.Tests
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 Ui.Get<CheckBox>(f, "chbPlotChartArch").Checked = true;
-                Control chart = Ui.Get<Control>(f, "chartUHCtrl");
-                Ui.Paint(chart).Dispose();
-                Ui.Call(chart, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 50, 15, 0));
+                Ui.ShowFirstSeries(Ui.Get<Control>(f, "chartUHCtrl"));
                 Ui.Call(f, "printDocument_PrintPage", f, new PrintPageEventArgs(g, new Rectangle(50, 50, 727, 1069), new Rectangle(0, 0, 827, 1169), null));
                 Assert.True(Ui.Inked(bmp, Rectangle.FromLTRB(65, 145, 780, 1100)) > 0);
             }

@@ -79,14 +79,22 @@ namespace TTR01D_U01.Tests
         }
 
         /// <summary>
-        /// As a user does on a chart: a click on the first legend circle shows its series, a double
-        /// click sets the marker and the Right key moves it to the last point. Gives the pixels then
-        /// painted right of the plot area, where the last point's value box stands.
+        /// A click on a painted chart's first legend circle, which shows its series.
         /// </summary>
-        internal static int MarkLastPoint(Control chart, int points)
+        internal static void ShowFirstSeries(Control chart)
         {
             Paint(chart).Dispose();
             Call(chart, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 50, 15, 0));
+        }
+
+        /// <summary>
+        /// As a user does on a chart: the first series shown, a double click sets the marker and
+        /// the Right key moves it to the last point. Gives the pixels then painted right of the
+        /// plot area, where the last point's value box stands.
+        /// </summary>
+        internal static int MarkLastPoint(Control chart, int points)
+        {
+            ShowFirstSeries(chart);
             Call(chart, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, chart.Width / 2, chart.Height / 2, 0));
             for (int i = 0; i < points; i++) Call(chart, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Right));
             using (Bitmap bmp = Paint(chart))
