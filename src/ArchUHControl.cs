@@ -480,23 +480,23 @@ namespace TTR01D_U01
 			int yline = 10;
 			int hline = 0;
 			RectangleF rc = new RectangleF(0, 0, 0, 0);
-			Font fnt14 = new Font("Arial", 10, GraphicsUnit.Point);
-			Font fnt10 = new Font("Arial", 8, GraphicsUnit.Point);
+			Font fntTitle = new Font("Arial", 10, GraphicsUnit.Point);
+			Font fntText = new Font("Arial", 8, GraphicsUnit.Point);
 			
 			if (page == 0)
 			{
 				hline = 15;
 				rc = new RectangleF(40, yline, 130, hline);
-				g.DrawString("ПОЧАСОВОЙ АРХИВ ПРИБОРА TTR-01D зав. номер " + sNumber, fnt14, Brushes.Black, rc, sf);
+				g.DrawString("ПОЧАСОВОЙ АРХИВ ПРИБОРА TTR-01D зав. номер " + sNumber, fntTitle, Brushes.Black, rc, sf);
 				yline += hline;
 				rc = new RectangleF(110, yline, 90, hline);
-				g.DrawString("Организация _________________________________________", fnt10, Brushes.Black, rc, sf);
+				g.DrawString("Организация _________________________________________", fntText, Brushes.Black, rc, sf);
 			}
 			else
 			{
 				hline = 10;
 				rc = new RectangleF(40, yline, 130, hline);
-				g.DrawString(String.Format("-- стр.{0} --", (page+1)), fnt14, Brushes.Black, rc, sf);
+				g.DrawString(String.Format("-- стр.{0} --", (page+1)), fntTitle, Brushes.Black, rc, sf);
 			}
 			yline += hline;
 
@@ -512,35 +512,35 @@ namespace TTR01D_U01
 			rc.Y = yline;
 			rc.Width = 30;
 			rc.Height = hline;
-			g.DrawString("Время, гг-мм-дд:чч", fnt10, Brushes.Black, rc, sf);
+			g.DrawString("Время, гг-мм-дд:чч", fntText, Brushes.Black, rc, sf);
 			rc.X += rc.Width;
 			rc.Width = 15;
 			g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-			g.DrawString("tзд, °C", fnt10, Brushes.Black, rc, sf);
+			g.DrawString("tзд, °C", fntText, Brushes.Black, rc, sf);
 			rc.X += rc.Width;
 			rc.Width = 15;
 			g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-			g.DrawString("tуп, °C", fnt10, Brushes.Black, rc, sf);
+			g.DrawString("tуп, °C", fntText, Brushes.Black, rc, sf);
 			rc.X += rc.Width;
 			rc.Width = 15;
 			g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-			g.DrawString("tнв, °C", fnt10, Brushes.Black, rc, sf);
+			g.DrawString("tнв, °C", fntText, Brushes.Black, rc, sf);
 			rc.X += rc.Width;
 			rc.Width = 15;
 			g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-			g.DrawString("tкн, °C", fnt10, Brushes.Black, rc, sf);
+			g.DrawString("tкн, °C", fntText, Brushes.Black, rc, sf);
 			rc.X += rc.Width;
 			rc.Width = 15;
 			g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-			g.DrawString("tав, °C", fnt10, Brushes.Black, rc, sf);
+			g.DrawString("tав, °C", fntText, Brushes.Black, rc, sf);
 			rc.X += rc.Width;
 			rc.Width = 15;
 			g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-			g.DrawString("Насосы", fnt10, Brushes.Black, rc, sf);
+			g.DrawString("Насосы", fntText, Brushes.Black, rc, sf);
 			rc.X += rc.Width;
 			rc.Width = 60;
 			g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-			g.DrawString("События", fnt10, Brushes.Black, rc, sf);
+			g.DrawString("События", fntText, Brushes.Black, rc, sf);
 			rc.X += rc.Width;
 			g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
 			
@@ -563,35 +563,35 @@ namespace TTR01D_U01
 				rc.Y = yline;
 				rc.Width = 30;
 				rc.Height = hline;
-				g.DrawString((string)dr["DateTime"], fnt10, Brushes.Black, rc, sf);
+				g.DrawString((string)dr["DateTime"], fntText, Brushes.Black, rc, sf);
 				rc.X += rc.Width;
 				rc.Width = 15;
 				g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-				g.DrawString((string)dr["tzd"], fnt10, Brushes.Black, rc, sf);
+				g.DrawString((string)dr["tzd"], fntText, Brushes.Black, rc, sf);
 				rc.X += rc.Width;
 				rc.Width = 15;
 				g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-				g.DrawString((string)dr["tup"], fnt10, Brushes.Black, rc, sf);
+				g.DrawString((string)dr["tup"], fntText, Brushes.Black, rc, sf);
 				rc.X += rc.Width;
 				rc.Width = 15;
 				g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-				g.DrawString((string)dr["tnv"], fnt10, Brushes.Black, rc, sf);
+				g.DrawString((string)dr["tnv"], fntText, Brushes.Black, rc, sf);
 				rc.X += rc.Width;
 				rc.Width = 15;
 				g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-				g.DrawString((string)dr["tkn"], fnt10, Brushes.Black, rc, sf);
+				g.DrawString((string)dr["tkn"], fntText, Brushes.Black, rc, sf);
 				rc.X += rc.Width;
 				rc.Width = 15;
 				g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-				g.DrawString((string)dr["tav"], fnt10, Brushes.Black, rc, sf);
+				g.DrawString((string)dr["tav"], fntText, Brushes.Black, rc, sf);
 				rc.X += rc.Width;
 				rc.Width = 15;
 				g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-				g.DrawString((string)dr["Pumps"], fnt10, Brushes.Black, rc, sf);
+				g.DrawString((string)dr["Pumps"], fntText, Brushes.Black, rc, sf);
 				rc.X += rc.Width;
 				rc.Width = 60;
 				g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
-				g.DrawString((string)dr["Events"], fnt10, Brushes.Black, rc, sf);
+				g.DrawString((string)dr["Events"], fntText, Brushes.Black, rc, sf);
 				rc.X += rc.Width;
 				g.DrawLine(p, rc.X, yline, rc.X, rc.Y + rc.Height);
 				IndexPrintRow++;
@@ -606,7 +606,7 @@ namespace TTR01D_U01
 				yline += hline;
 				hline = 20;
 				string s = string.Format("Дата печати   {0}", DateTime.Now);
-				if ((yline + hline + g.MeasureString(s, fnt10).Height) > 276)
+				if ((yline + hline + g.MeasureString(s, fntText).Height) > 276)
 				{
 					rv = true;
 				}
@@ -616,20 +616,20 @@ namespace TTR01D_U01
 					rc.Y = yline;
 					rc.Width = 105;
 					rc.Height = hline;
-					g.DrawString(s, fnt10, Brushes.Black, rc, sf);
+					g.DrawString(s, fntText, Brushes.Black, rc, sf);
 				}
 			}
 			// dispose
 			if (p != null) p.Dispose();
-			if (fnt14 != null) fnt14.Dispose();
-			if (fnt10 != null) fnt10.Dispose();
+			if (fntTitle != null) fntTitle.Dispose();
+			if (fntText != null) fntText.Dispose();
 			//
 			return rv;
 		}
 		//
 		//
 		//
-		public bool PrintingPage(Graphics g, Rectangle rect, int page, string[] sss)
+		public bool PrintingPage(Graphics g, Rectangle rect, int page, string[] head)
 		{
 			bool rv = false;
 			//
@@ -640,12 +640,12 @@ namespace TTR01D_U01
 			Pen dark = Pens.Black;
 			Brush brus = Brushes.Black;
 			//
-			Font fnt14 = new Font("Arial", 10, GraphicsUnit.Point);
-			Font fnt10 = new Font("Arial", 8, GraphicsUnit.Point);
+			Font fntTitle = new Font("Arial", 10, GraphicsUnit.Point);
+			Font fntText = new Font("Arial", 8, GraphicsUnit.Point);
 			RectangleF rc = new RectangleF();
 			// The height of one text line in the small font sets the row pitch and the header
 			// height of the table.
-			SizeF m_size = g.MeasureString("Arial", fnt10);
+			SizeF m_size = g.MeasureString("Arial", fntText);
 			//
 			if (page == 0)
 			{
@@ -656,27 +656,27 @@ namespace TTR01D_U01
 				rc.Y = m_size.Height;
 				rc.Width = rect.Width - 78.74f - 39.37f;
 				rc.Height = 59.055f;
-				g.DrawString("ТАБЛИЦА ДАННЫХ ПОЧАСОВОГО АРХИВА", fnt14, Brushes.Black, rc, sf);
+				g.DrawString("ТАБЛИЦА ДАННЫХ ПОЧАСОВОГО АРХИВА", fntTitle, Brushes.Black, rc, sf);
 				// 
 				//
 				rc.Y += 59.055f;
-				m_size = g.MeasureString("Организация _________________________________________", fnt10);
+				m_size = g.MeasureString("Организация _________________________________________", fntText);
 				rc.Height = m_size.Height;
 				sf.Alignment = StringAlignment.Near;
-				g.DrawString("Прибор TTR-01D № " + sss[0], fnt10, Brushes.Black, rc, sf);
+				g.DrawString("Прибор TTR-01D № " + head[0], fntText, Brushes.Black, rc, sf);
 				rc.Y += m_size.Height;
-				g.DrawString("Тип контура:  " + "\"" + sss[1] + "\"", fnt10, Brushes.Black, rc, sf);
+				g.DrawString("Тип контура:  " + "\"" + head[1] + "\"", fntText, Brushes.Black, rc, sf);
 				rc.Y += m_size.Height;
-				g.DrawString("Дата печати:  " + DateTime.Now.ToString(), fnt10, Brushes.Black, rc, sf);
+				g.DrawString("Дата печати:  " + DateTime.Now.ToString(), fntText, Brushes.Black, rc, sf);
 				// Steps back two lines so the organisation block lines up with the device block on
 				// the right.
 				rc.Y -= 2 * m_size.Height;
 				rc.X = rc.Right - m_size.Width;
-				g.DrawString("Организация  _______________________________________", fnt10, Brushes.Black, rc, sf);
+				g.DrawString("Организация  _______________________________________", fntText, Brushes.Black, rc, sf);
 				rc.Y += m_size.Height;
-				g.DrawString("Адрес  _____________________________________________", fnt10, Brushes.Black, rc, sf);
+				g.DrawString("Адрес  _____________________________________________", fntText, Brushes.Black, rc, sf);
 				rc.Y += m_size.Height;
-				g.DrawString("Ответственное лицо  ________________________________", fnt10, Brushes.Black, rc, sf);
+				g.DrawString("Ответственное лицо  ________________________________", fntText, Brushes.Black, rc, sf);
 				//
 				rc.X = rect.X + 78.74f;
 				rc.Y += m_size.Height;
@@ -690,7 +690,7 @@ namespace TTR01D_U01
 				rc.Width = rect.Width - 78.74f - 39.37f;
 				rc.Height = m_size.Height;
 				sf.Alignment = StringAlignment.Far;
-				g.DrawString("TTR-01D №" + sss[0] + "  стр." + (page + 1), fnt10, Brushes.Black, rc, sf);
+				g.DrawString("TTR-01D №" + head[0] + "  стр." + (page + 1), fntText, Brushes.Black, rc, sf);
 				rc.Y += m_size.Height;
 				rc.Width = rect.Width - 78.74f - 39.37f;
 			}
@@ -701,47 +701,47 @@ namespace TTR01D_U01
 			//
 			float offset = 0;
 			g.DrawLine(dark, rc.X + offset, rc.Y, rc.X + offset, rc.Y + m_size.Height * 2);
-			g.DrawString("Архивный час", fnt10, brus,
+			g.DrawString("Архивный час", fntText, brus,
 				new RectangleF(rc.X + offset, rc.Y, 118.11f, m_size.Height * 2),
 				sf);
 			offset += 118.11f;
 			g.DrawLine(dark, rc.X + offset, rc.Y, rc.X + offset, rc.Y + m_size.Height * 2);
-			g.DrawString("tзд, °C", fnt10, brus,
+			g.DrawString("tзд, °C", fntText, brus,
 				new RectangleF(rc.X + offset, rc.Y, 47.244f, m_size.Height * 2),
 				sf);
 			offset += 47.244f;
 			g.DrawLine(dark, rc.X + offset, rc.Y, rc.X + offset, rc.Y + m_size.Height * 2);
-			g.DrawString("tуп, °C", fnt10, brus,
+			g.DrawString("tуп, °C", fntText, brus,
 				new RectangleF(rc.X + offset, rc.Y, 47.244f, m_size.Height * 2),
 				sf);
 			offset += 47.244f;
 			g.DrawLine(dark, rc.X + offset, rc.Y, rc.X + offset, rc.Y + m_size.Height * 2);
-			g.DrawString("tнв, °C", fnt10, brus,
+			g.DrawString("tнв, °C", fntText, brus,
 				new RectangleF(rc.X + offset, rc.Y, 47.244f, m_size.Height * 2),
 				sf);
 			offset += 47.244f;
 			g.DrawLine(dark, rc.X + offset, rc.Y, rc.X + offset, rc.Y + m_size.Height * 2);
-			g.DrawString("tкн, °C", fnt10, brus,
+			g.DrawString("tкн, °C", fntText, brus,
 				new RectangleF(rc.X + offset, rc.Y, 47.244f, m_size.Height * 2),
 				sf);
 			offset += 47.244f;
 			g.DrawLine(dark, rc.X + offset, rc.Y, rc.X + offset, rc.Y + m_size.Height * 2);
-			g.DrawString("tав, °C", fnt10, brus,
+			g.DrawString("tав, °C", fntText, brus,
 				new RectangleF(rc.X + offset, rc.Y, 47.244f, m_size.Height * 2),
 				sf);
 			offset += 47.244f;
 			g.DrawLine(dark, rc.X + offset, rc.Y, rc.X + offset, rc.Y + m_size.Height * 2);
-			g.DrawString("Входы", fnt10, brus,
+			g.DrawString("Входы", fntText, brus,
 				new RectangleF(rc.X + offset, rc.Y, 59.055f, m_size.Height * 2),
 				sf);
 			offset += 59.055f;
 			g.DrawLine(dark, rc.X + offset, rc.Y, rc.X + offset, rc.Y + m_size.Height * 2);
-			g.DrawString("Насос", fnt10, brus,
+			g.DrawString("Насос", fntText, brus,
 				new RectangleF(rc.X + offset, rc.Y, 47.244f, m_size.Height * 2),
 				sf);
 			offset += 47.244f;
 			g.DrawLine(dark, rc.X + offset, rc.Y, rc.X + offset, rc.Y + m_size.Height * 2);
-			g.DrawString("События", fnt10, brus,
+			g.DrawString("События", fntText, brus,
 				new RectangleF(rc.X + offset, rc.Y, rc.Right - rc.X - offset, m_size.Height * 2),
 				sf);
 			g.DrawLine(dark, rc.Right, rc.Y, rc.Right, rc.Y + m_size.Height * 2);
@@ -763,41 +763,41 @@ namespace TTR01D_U01
 				sf.Alignment = StringAlignment.Center;
 				//
 				offset = 0;
-				g.DrawString((string)dr["DateTime"], fnt10, brus,
+				g.DrawString((string)dr["DateTime"], fntText, brus,
 					new RectangleF(rc.X + offset, rc.Y, 118.11f, m_size.Height),
 					sf);
 				offset += 118.11f;
-				g.DrawString((string)dr["tzd"], fnt10, brus,
+				g.DrawString((string)dr["tzd"], fntText, brus,
 					new RectangleF(rc.X + offset, rc.Y, 47.244f, m_size.Height),
 					sf);
 				offset += 47.244f;
-				g.DrawString((string)dr["tup"], fnt10, brus,
+				g.DrawString((string)dr["tup"], fntText, brus,
 					new RectangleF(rc.X + offset, rc.Y, 47.244f, m_size.Height),
 					sf);
 				offset += 47.244f;
-				g.DrawString((string)dr["tnv"], fnt10, brus,
+				g.DrawString((string)dr["tnv"], fntText, brus,
 					new RectangleF(rc.X + offset, rc.Y, 47.244f, m_size.Height),
 					sf);
 				offset += 47.244f;
-				g.DrawString((string)dr["tkn"], fnt10, brus,
+				g.DrawString((string)dr["tkn"], fntText, brus,
 					new RectangleF(rc.X + offset, rc.Y, 47.244f, m_size.Height),
 					sf);
 				offset += 47.244f;
-				g.DrawString((string)dr["tav"], fnt10, brus,
+				g.DrawString((string)dr["tav"], fntText, brus,
 					new RectangleF(rc.X + offset, rc.Y, 47.244f, m_size.Height),
 					sf);
 				offset += 47.244f;
-				g.DrawString((string)dr["Inputs"], fnt10, brus,
+				g.DrawString((string)dr["Inputs"], fntText, brus,
 					new RectangleF(rc.X + offset, rc.Y, 59.055f, m_size.Height),
 					sf);
 				offset += 59.055f;
-				g.DrawString((string)dr["Pumps"], fnt10, brus,
+				g.DrawString((string)dr["Pumps"], fntText, brus,
 					new RectangleF(rc.X + offset, rc.Y, 59.055f, m_size.Height),
 					sf);
 				offset += 47.244f;
 				// Events are right-aligned so long event lists stay against the right border.
 				sf.Alignment = StringAlignment.Far; // !!!
-				g.DrawString((string)dr["Events"], fnt10, brus,
+				g.DrawString((string)dr["Events"], fntText, brus,
 					new RectangleF(rc.X + offset, rc.Y, rc.Right - rc.X - offset, m_size.Height),
 					sf);
 				//
@@ -812,8 +812,8 @@ namespace TTR01D_U01
 				g.DrawLine(dark, rc.X, rc.Y, rc.Right, rc.Y);
 			}
 			// Dispose
-			if (fnt14 != null) fnt14.Dispose();
-			if (fnt10 != null) fnt10.Dispose();
+			if (fntTitle != null) fntTitle.Dispose();
+			if (fntText != null) fntText.Dispose();
 			//
 			return rv;
 		}
@@ -837,34 +837,34 @@ namespace TTR01D_U01
 				if (dt == 0)
 				{
 					dt = xdt;
-					int[] xxx = new int[N_CHARTS+1];
-					xxx[0] = Utils.tempr_from_text((string)dr["tzd"]);
-					xxx[1] = Utils.tempr_from_text((string)dr["tup"]);
-					xxx[2] = Utils.tempr_from_text((string)dr["tnv"]);
-					xxx[3] = Utils.tempr_from_text((string)dr["tkn"]);
-					xxx[4] = Utils.tempr_from_text((string)dr["tav"]);
-					xxx[5] = (int)dt;
-					PrintListData.Add(xxx);
+					int[] first = new int[N_CHARTS+1];
+					first[0] = Utils.tempr_from_text((string)dr["tzd"]);
+					first[1] = Utils.tempr_from_text((string)dr["tup"]);
+					first[2] = Utils.tempr_from_text((string)dr["tnv"]);
+					first[3] = Utils.tempr_from_text((string)dr["tkn"]);
+					first[4] = Utils.tempr_from_text((string)dr["tav"]);
+					first[5] = (int)dt;
+					PrintListData.Add(first);
 					dt = (uint)Utils.IncrementHour((int)dt);
 					continue;
 				}
 				while (dt < xdt)
 				{ // 
-					int[] xxx = new int[N_CHARTS+1];
-					for (int x = 0; x < N_CHARTS; /* */) xxx[x++] = T_ERR;
-					xxx[5] = (int)dt;
-					PrintListData.Add(xxx);
+					int[] gap = new int[N_CHARTS+1];
+					for (int x = 0; x < N_CHARTS; /* */) gap[x++] = T_ERR;
+					gap[5] = (int)dt;
+					PrintListData.Add(gap);
 					dt = (uint)Utils.IncrementHour((int)dt);
 				}
 				dt = xdt;
-				int[] yyy = new int[N_CHARTS+1];
-				yyy[0] = Utils.tempr_from_text((string)dr["tzd"]);
-				yyy[1] = Utils.tempr_from_text((string)dr["tup"]);
-				yyy[2] = Utils.tempr_from_text((string)dr["tnv"]);
-				yyy[3] = Utils.tempr_from_text((string)dr["tkn"]);
-				yyy[4] = Utils.tempr_from_text((string)dr["tav"]);
-				yyy[5] = (int)dt;
-				PrintListData.Add(yyy);
+				int[] entry = new int[N_CHARTS+1];
+				entry[0] = Utils.tempr_from_text((string)dr["tzd"]);
+				entry[1] = Utils.tempr_from_text((string)dr["tup"]);
+				entry[2] = Utils.tempr_from_text((string)dr["tnv"]);
+				entry[3] = Utils.tempr_from_text((string)dr["tkn"]);
+				entry[4] = Utils.tempr_from_text((string)dr["tav"]);
+				entry[5] = (int)dt;
+				PrintListData.Add(entry);
 				dt = (uint)Utils.IncrementHour((int)dt);
 			}
 		}
@@ -876,14 +876,14 @@ namespace TTR01D_U01
 			// The limits start inverted, so only valid values of enabled series set them.
 			PrintLimitMax = T_ERR;
 			PrintLimitMin = 32000;
-			foreach (int[] xxx in PrintListData)
+			foreach (int[] entry in PrintListData)
 			{
 				for (int i = 0; i < N_CHARTS; i++)
 				{
-					if (plotEnable[i] && (xxx[i] > T_ERR))
+					if (plotEnable[i] && (entry[i] > T_ERR))
 					{
-						if (xxx[i] > PrintLimitMax) PrintLimitMax = xxx[i];
-						if (xxx[i] < PrintLimitMin) PrintLimitMin = xxx[i];
+						if (entry[i] > PrintLimitMax) PrintLimitMax = entry[i];
+						if (entry[i] < PrintLimitMin) PrintLimitMin = entry[i];
 					}
 				}
 			}
@@ -973,20 +973,20 @@ namespace TTR01D_U01
 			//
 			// OBJECTs (pens, brush, str-format .. etc) 
 			//
-			using(Pen geld = new Pen(Color.Black, 1f))
+			using(Pen schwarz = new Pen(Color.Black, 1f))
 			{
 				using(Pen blau = new Pen(Color.Blue, 1f))
 				{
 					using(Pen grun = new Pen(Color.Green, 1f))
 					{
-						using(Pen grag = new Pen(Color.Gray, 1f))
+						using(Pen grau = new Pen(Color.Gray, 1f))
 						{
 							using(Pen rot = new Pen(Color.Red, 1f))
 							{
-								geld.StartCap = geld.EndCap = System.Drawing.Drawing2D.LineCap.NoAnchor;
+								schwarz.StartCap = schwarz.EndCap = System.Drawing.Drawing2D.LineCap.NoAnchor;
 								blau.StartCap = blau.EndCap = System.Drawing.Drawing2D.LineCap.Square;
 								grun.StartCap = grun.EndCap = System.Drawing.Drawing2D.LineCap.Round;
-								grag.StartCap = grag.EndCap = System.Drawing.Drawing2D.LineCap.DiamondAnchor;
+								grau.StartCap = grau.EndCap = System.Drawing.Drawing2D.LineCap.DiamondAnchor;
 								rot.StartCap = rot.EndCap = System.Drawing.Drawing2D.LineCap.Triangle;
 								//
 								//
@@ -1016,10 +1016,10 @@ namespace TTR01D_U01
 										{
 											switch (iyaxis)
 											{
-												case 0: cpen = geld; break;
+												case 0: cpen = schwarz; break;
 												case 1: cpen = blau; break;
 												case 2: cpen = grun; break;
-												case 3: cpen = grag; break;
+												case 3: cpen = grau; break;
 												case 4: cpen = rot; break;
 											}
 											// draw lines
@@ -1171,8 +1171,8 @@ namespace TTR01D_U01
 			{
 				Pen pxline = new Pen(Color.Black, 0.125f);
 				pxline.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
-				System.Drawing.StringFormat fxLeft = new System.Drawing.StringFormat();
-				fxLeft.Alignment = StringAlignment.Center;
+				System.Drawing.StringFormat fxCenter = new System.Drawing.StringFormat();
+				fxCenter.Alignment = StringAlignment.Center;
 				int iNstep = 0;
 
 				// Labels every hour below 8 hours, every 2 below 13, every 4 below 21, and
@@ -1183,15 +1183,15 @@ namespace TTR01D_U01
 				else iNstep = PrintSectCount / 8;
 				
 				int n = 0;
-				foreach (int[] xxx in PrintListData)
+				foreach (int[] entry in PrintListData)
 				{
 					if (n % iNstep == 0)
 					{
 						g.DrawLine(pxline, point2D(n, PrintLimitMin), point2D(n, PrintLimitMax));
 						// The day and hour use the same bit fields as get_DTStart.
 						g.DrawString(string.Format("{0:D2} {1} {2:D2}ч",
-							(xxx[5] >> 17) & 0x1F, Utils.MonthTextFromTime(xxx[5]), (xxx[5] >> 12) & 0x1F
-							), fnt, Brushes.Black, point2D(n, PrintLimitMin), fxLeft);
+							(entry[5] >> 17) & 0x1F, Utils.MonthTextFromTime(entry[5]), (entry[5] >> 12) & 0x1F
+							), fnt, Brushes.Black, point2D(n, PrintLimitMin), fxCenter);
 					}
 					n++;
 				}
@@ -1202,9 +1202,9 @@ namespace TTR01D_U01
 		//
 		//
 		//
-		internal void PrintChart(Graphics g, Rectangle rect, bool[] plotEnable, string[] sss)
+		internal void PrintChart(Graphics g, Rectangle rect, bool[] plotEnable, string[] head)
 		{
-			RectangleF prect = new RectangleF(rect.Top, rect.Left, rect.Width, rect.Height);
+			RectangleF prect = new RectangleF(rect.Left, rect.Top, rect.Width, rect.Height);
 			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 			StringFormat sf = new StringFormat();
 			sf.LineAlignment = StringAlignment.Center;
@@ -1214,33 +1214,33 @@ namespace TTR01D_U01
 				prect.Height - 59.055f - 137.795f
 				);
 			//
-			using (Font fnt14 = new Font("Arial", 10, GraphicsUnit.Point))
+			using (Font fntTitle = new Font("Arial", 10, GraphicsUnit.Point))
 			{
-				using (Font fnt10 = new Font("Arial", 8, GraphicsUnit.Point))
+				using (Font fntText = new Font("Arial", 8, GraphicsUnit.Point))
 				{
-					SizeF m_size = g.MeasureString("Arial", fnt10);
+					SizeF m_size = g.MeasureString("Arial", fntText);
 					float y = 59.055f;
 					sf.Alignment = StringAlignment.Center;
-					g.DrawString("ГРАФИК ТЕМПЕРАТУР ПОЧАСОВОГО АРХИВА", fnt14, Brushes.Black,
+					g.DrawString("ГРАФИК ТЕМПЕРАТУР ПОЧАСОВОГО АРХИВА", fntTitle, Brushes.Black,
 						new RectangleF(0, 0, prect.Width, y), sf);
 					sf.Alignment = StringAlignment.Near;
-					g.DrawString("Прибор TTR-01D № " + sss[0], fnt10, Brushes.Black,
+					g.DrawString("Прибор TTR-01D № " + head[0], fntText, Brushes.Black,
 						new RectangleF(59.055f, y, prect.Width / 2, m_size.Height), sf);
 					y += m_size.Height;
-					g.DrawString("Тип контура:  " + "\"" + sss[1] + "\"", fnt10, Brushes.Black,
+					g.DrawString("Тип контура:  " + "\"" + head[1] + "\"", fntText, Brushes.Black,
 						new RectangleF(59.055f, y, prect.Width / 2, m_size.Height), sf);
 					y += m_size.Height;
-					g.DrawString("Дата печати:  " + DateTime.Now.ToString(), fnt10, Brushes.Black,
+					g.DrawString("Дата печати:  " + DateTime.Now.ToString(), fntText, Brushes.Black,
 						new RectangleF(59.055f, y, prect.Width / 2, m_size.Height), sf);
 					y = 59.055f;
 					g.DrawString("Организация  _______________________________________",
-						fnt10, Brushes.Black, new RectangleF(prect.Width / 1.5f,
+						fntText, Brushes.Black, new RectangleF(prect.Width / 1.5f,
 							y, prect.Width / 1.5f, m_size.Height), sf);
 					y += m_size.Height;
-					g.DrawString("Адрес  _____________________________________________", fnt10, Brushes.Black, new RectangleF(prect.Width / 1.5f,
+					g.DrawString("Адрес  _____________________________________________", fntText, Brushes.Black, new RectangleF(prect.Width / 1.5f,
 							y, prect.Width / 1.5f, m_size.Height), sf);
 					y += m_size.Height;
-					g.DrawString("Ответственное лицо  ________________________________", fnt10, Brushes.Black, new RectangleF(prect.Width / 1.5f,
+					g.DrawString("Ответственное лицо  ________________________________", fntText, Brushes.Black, new RectangleF(prect.Width / 1.5f,
 							y, prect.Width / 1.5f, m_size.Height), sf);
 				}
 			}

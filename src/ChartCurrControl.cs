@@ -347,7 +347,7 @@ namespace TTR01D_U01
             }
         }
 
-        private void Draw_ChekBoxes(Graphics g)
+        private void Draw_CheckBoxes(Graphics g)
         {
             // Clearing here keeps the hit areas from piling up across repaints.
             _mouseRectangles.Clear();
@@ -479,7 +479,7 @@ namespace TTR01D_U01
             }
 
             //чекбоксы
-            Draw_ChekBoxes(g);
+            Draw_CheckBoxes(g);
 
         }
 

@@ -75,10 +75,10 @@ namespace TTR01D_U01 {
             tbAddr.Text = sb.ToString();
             row["Addr"] = sb.ToString();
 
-            uint ui = Utils.u32_from_bytes_le(bbb, 8);
+            uint time = Utils.u32_from_bytes_le(bbb, 8);
             sb.Length = 0;
 
-            sb.Append(Utils.StringFromTime(ui));
+            sb.Append(Utils.StringFromTime(time));
             row["DateTime"] = sb.ToString();
             labelTime.Text = sb.ToString();
 

@@ -348,7 +348,7 @@ public class ContControl: UserControl
             this.tbTimp.TabIndex = 1;
             this.tbTimp.Tag = "0x08";
             this.tbTimp.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.tbTimp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.tbTmin_MouseDown);
+            this.tbTimp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.tbTimp_MouseDown);
             // 
             // label6
             // 
@@ -889,7 +889,7 @@ public class ContControl: UserControl
         tbThod.ContextMenuStrip.Items[0].Tag = 0x06;
     }
 
-    private void tbTmin_MouseDown(object sender, MouseEventArgs e)
+    private void tbTimp_MouseDown(object sender, MouseEventArgs e)
     {
         tbTimp.ContextMenuStrip.Items[0].Tag = 0x08;
     }
@@ -963,7 +963,7 @@ public class ContControl: UserControl
                     Utils.u16_to_bytes_le((ushort)fcg.value_from_text_Thod(), bv, 0);
                     break;
                 case 0x08:
-                    Utils.u16_to_bytes_le((ushort)fcg.value_from_text_Tmin(), bv, 0);
+                    Utils.u16_to_bytes_le((ushort)fcg.value_from_text_Timp(), bv, 0);
                     break;
                 case 0x0A:
                     Utils.i16_to_bytes_le((short)fcg.value_from_text_tnorm(), bv, 0);

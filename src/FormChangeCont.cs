@@ -240,7 +240,7 @@ namespace TTR01D_U01
 					e.Cancel = this.not_validate_Thod();
 					break;
 				case 8:
-					e.Cancel = this.not_validate_Tmin();
+					e.Cancel = this.not_validate_Timp();
 					break;
 				case 10:
 					e.Cancel = this.not_validate_tnorm();
@@ -291,10 +291,10 @@ namespace TTR01D_U01
 		/// </summary>
 		internal byte value_from_text_Kupr()
 		{
-			double num2 = 0;
-			if (double.TryParse(this.tbParam.Text, out num2))
+			double value = 0;
+			if (double.TryParse(this.tbParam.Text, out value))
 			{
-				double scaled = num2 * 10.0;
+				double scaled = value * 10.0;
 				if (scaled < 0.0 || scaled > 255.0)
 				{
 					return 0;
@@ -306,17 +306,17 @@ namespace TTR01D_U01
 
 		private bool not_validate_Topr()
 		{
-			int num = this.value_from_text_Topr();
+			int value = this.value_from_text_Topr();
 			bool result;
 			if (this.TypeUpr == 0)
 			{
-				result = (600 > num | (num > 36000));
+				result = (600 > value | (value > 36000));
 			}
 			else
 			{
 				if (this.TypeUpr == 1)
 				{
-					result = (40 > num | (num > 1200));
+					result = (40 > value | (value > 1200));
 				}
 				else
 				{
@@ -332,19 +332,19 @@ namespace TTR01D_U01
 		/// </summary>
 		internal int value_from_text_Topr()
 		{
-			double num3;
+			double value;
 			int result;
-			if (double.TryParse(this.tbParam.Text, out num3))
+			if (double.TryParse(this.tbParam.Text, out value))
 			{
 				if (this.TypeUpr == 0)
 				{
-					result = (int)(num3 * 600.0);
+					result = (int)(value * 600.0);
 				}
 				else
 				{
 					if (this.TypeUpr == 1)
 					{
-						result = (int)(num3 * 10.0);
+						result = (int)(value * 10.0);
 					}
 					else
 					{
@@ -361,17 +361,17 @@ namespace TTR01D_U01
 
 		private bool not_validate_Thod()
 		{
-			int num = this.value_from_text_Thod();
-			return 100 > num | (num > 1800);
+			int value = this.value_from_text_Thod();
+			return 100 > value | (value > 1800);
 		}
 
 		internal int value_from_text_Thod()
 		{
-			double num2 = 0;
+			double value = 0;
 			int result;
-			if (double.TryParse(this.tbParam.Text, out num2))
+			if (double.TryParse(this.tbParam.Text, out value))
 			{
-				result = (int)(num2 * 10.0);
+				result = (int)(value * 10.0);
 			}
 			else
 			{
@@ -380,19 +380,19 @@ namespace TTR01D_U01
 			return result;
 		}
 
-		private bool not_validate_Tmin()
+		private bool not_validate_Timp()
 		{
-			int num = this.value_from_text_Tmin();
-			return 5 > num | (num > 20);
+			int value = this.value_from_text_Timp();
+			return 5 > value | (value > 20);
 		}
 
-		internal int value_from_text_Tmin()
+		internal int value_from_text_Timp()
 		{
-			double num2 = 0;
+			double value = 0;
 			int result;
-			if (double.TryParse(this.tbParam.Text, out num2))
+			if (double.TryParse(this.tbParam.Text, out value))
 			{
-				result = (int)(num2 * 10.0);
+				result = (int)(value * 10.0);
 			}
 			else
 			{
@@ -403,8 +403,8 @@ namespace TTR01D_U01
 
 		private bool not_validate_tnorm()
 		{
-			int num = this.value_from_text_tnorm();
-			return 1920 > num | (num > 11520);
+			int value = this.value_from_text_tnorm();
+			return 1920 > value | (value > 11520);
 		}
 
 		/// <summary>
@@ -413,11 +413,11 @@ namespace TTR01D_U01
 		/// </summary>
 		internal int value_from_text_tnorm()
 		{
-			double num2 = 0;
+			double value = 0;
 			int result;
-			if (double.TryParse(this.tbParam.Text, out num2))
+			if (double.TryParse(this.tbParam.Text, out value))
 			{
-				result = (int)(num2 * 128.0);
+				result = (int)(value * 128.0);
 			}
 			else
 			{
@@ -428,11 +428,11 @@ namespace TTR01D_U01
 
 		private bool not_validate_tnize()
 		{
-			int num = this.value_from_text_tnize();
+			int value = this.value_from_text_tnize();
 			bool result;
 			if (this.TypeUpr == 0)
 			{
-				result = (-1280 > num | (num > 0));
+				result = (-1280 > value | (value > 0));
 			}
 			else
 			{
@@ -440,7 +440,7 @@ namespace TTR01D_U01
 				{
 					// The accepted lower bound of 1152 is 9 °C, one degree below the 10 °C shown
 					// in the label, so that ВЫКЛ can be encoded as 1152.
-					result = (1152 > num | (num > 8960));
+					result = (1152 > value | (value > 8960));
 				}
 				else
 				{
@@ -457,7 +457,7 @@ namespace TTR01D_U01
 		/// </summary>
 		internal int value_from_text_tnize()
 		{
-			double num2 = 0;
+			double value = 0;
 			int result;
 			if (this.tbParam.Text == "ВЫКЛ" & this.TypeUpr == 1)
 			{
@@ -465,9 +465,9 @@ namespace TTR01D_U01
 			}
 			else
 			{
-				if (double.TryParse(this.tbParam.Text, out num2))
+				if (double.TryParse(this.tbParam.Text, out value))
 				{
-					result = (int)(num2 * 128.0);
+					result = (int)(value * 128.0);
 				}
 				else
 				{
@@ -479,15 +479,15 @@ namespace TTR01D_U01
 
 		private bool not_validate_tAlow()
 		{
-			int num = this.value_from_text_tAlow();
+			int value = this.value_from_text_tAlow();
 			// 0 means ВЫКЛ and is always accepted. Typing 0 also gives 0, so a typed zero is
 			// treated the same as ВЫКЛ.
-			return num != 0 && (1280 > num || num > 8960);
+			return value != 0 && (1280 > value || value > 8960);
 		}
 
 		internal int value_from_text_tAlow()
 		{
-			double num2 = 0;
+			double value = 0;
 			int result;
 			if (this.tbParam.Text.ToUpper() == "ВЫКЛ")
 			{
@@ -495,9 +495,9 @@ namespace TTR01D_U01
 			}
 			else
 			{
-				if (double.TryParse(this.tbParam.Text, out num2))
+				if (double.TryParse(this.tbParam.Text, out value))
 				{
-					result = (int)(num2 * 128.0);
+					result = (int)(value * 128.0);
 				}
 				else
 				{
@@ -509,13 +509,13 @@ namespace TTR01D_U01
 
 		private bool not_validate_tAhigh()
 		{
-			int num = this.value_from_text_tAhigh();
-			return num != 0 && (2560 > num || num > 15360);
+			int value = this.value_from_text_tAhigh();
+			return value != 0 && (2560 > value || value > 15360);
 		}
 
 		internal int value_from_text_tAhigh()
 		{
-			double num2 = 0;
+			double value = 0;
 			int result;
 			if (this.tbParam.Text.ToUpper() == "ВЫКЛ")
 			{
@@ -523,9 +523,9 @@ namespace TTR01D_U01
 			}
 			else
 			{
-				if (double.TryParse(this.tbParam.Text, out num2))
+				if (double.TryParse(this.tbParam.Text, out value))
 				{
-					result = (int)(num2 * 128.0);
+					result = (int)(value * 128.0);
 				}
 				else
 				{
@@ -537,16 +537,16 @@ namespace TTR01D_U01
 
 		private bool not_validate_tBlow()
 		{
-			int num = this.value_from_text_tBlow();
+			int value = this.value_from_text_tBlow();
 			// 20480 (160 °C) is the ГРАФ code. It lies above the numeric range, so it cannot be
 			// confused with a typed temperature within 10..70 °C. A typed 160 is still accepted as
 			// ГРАФ.
-			return num != 0 && num != 20480 && (1280 > num || num > 8960);
+			return value != 0 && value != 20480 && (1280 > value || value > 8960);
 		}
 
 		internal int value_from_text_tBlow()
 		{
-			double num2 = 0;
+			double value = 0;
 			int result;
 			if (this.tbParam.Text.ToUpper() == "ВЫКЛ")
 			{
@@ -560,9 +560,9 @@ namespace TTR01D_U01
 				}
 				else
 				{
-					if (double.TryParse(this.tbParam.Text, out num2))
+					if (double.TryParse(this.tbParam.Text, out value))
 					{
-						result = (int)(num2 * 128.0);
+						result = (int)(value * 128.0);
 					}
 					else
 					{
@@ -575,15 +575,15 @@ namespace TTR01D_U01
 
 		private bool not_validate_tBhigh()
 		{
-			int num = this.value_from_text_tBhigh();
+			int value = this.value_from_text_tBhigh();
 			// Bounds 2560..15360 are 20..120 °C. 0 (ВЫКЛ) and 20480 (ГРАФ) are accepted outside
 			// that range.
-			return num != 0 && num != 20480 && (2560 > num || num > 15360);
+			return value != 0 && value != 20480 && (2560 > value || value > 15360);
 		}
 
 		internal int value_from_text_tBhigh()
 		{
-			double num2 = 0;
+			double value = 0;
 			int result;
 			if (this.tbParam.Text.ToUpper() == "ВЫКЛ")
 			{
@@ -597,9 +597,9 @@ namespace TTR01D_U01
 				}
 				else
 				{
-					if (double.TryParse(this.tbParam.Text, out num2))
+					if (double.TryParse(this.tbParam.Text, out value))
 					{
-						result = (int)(num2 * 128.0);
+						result = (int)(value * 128.0);
 					}
 					else
 					{

@@ -656,7 +656,7 @@ namespace TTR01D_U01
             this.modbusCtrl.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.modbusCtrl.ComPortName = "COM1";
             this.modbusCtrl.Location = new System.Drawing.Point(547, 3);
-            this.modbusCtrl.Loging = false;
+            this.modbusCtrl.Logging = false;
             this.modbusCtrl.ModbusAddr = ((uint)(247u));
             this.modbusCtrl.Name = "modbusCtrl";
             this.modbusCtrl.Size = new System.Drawing.Size(285, 28);
@@ -666,7 +666,7 @@ namespace TTR01D_U01
             this.modbusCtrl.EndOfReadFileRecords += new System.EventHandler<ModbusControlEventsArg>(this.modbusCtrl_EndOfReadFileRecords);
             this.modbusCtrl.EndOfGetHoldingRegisters += new System.EventHandler<ModbusControlEventsArg>(this.modbusCtrl_EndOfGetHoldingRegisters);
             this.modbusCtrl.LogMessage += new System.EventHandler<ModbusAskMessageEventArg>(this.modbusCtrl_LogMessage);
-            this.modbusCtrl.EndOfWriteMultiplyRegisters += new System.EventHandler<ModbusControlEventsArg>(this.modbusCtrl_EndOfWriteMultiplyRegisters);
+            this.modbusCtrl.EndOfWriteMultipleRegisters += new System.EventHandler<ModbusControlEventsArg>(this.modbusCtrl_EndOfWriteMultipleRegisters);
             // 
             // toolTip
             // 

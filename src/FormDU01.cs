@@ -161,13 +161,13 @@ namespace TTR01D_U01
             }
         }
 
-        private void modbusCtrl_EndOfWriteMultiplyRegisters(object sender, ModbusControlEventsArg e)
+        private void modbusCtrl_EndOfWriteMultipleRegisters(object sender, ModbusControlEventsArg e)
         {
             ModbusAsk ask = (ModbusAsk)e.AnswerObject;
             bool NotError = e.NotError;
             switch (ask.RequestTag) {
                 case 201: UpdateClock(NotError, ask); break;
-                case 509:ResponceChangeParam(NotError, ask); break;
+                case 509:ResponseChangeParam(NotError, ask); break;
                 case 801: Download(NotError, ask); break;
             }
         }
@@ -420,7 +420,7 @@ namespace TTR01D_U01
         bool RequestRecordsUH(uint addr)
         {
             uint[] FileNumbers = new uint[4];
-            uint[] RecAdrrs = new uint[4];
+            uint[] RecAddrs = new uint[4];
             uint[] RecLens = new uint[4]; 
 
             // Four consecutive older records are asked for in one request; the address is cast to
@@ -428,11 +428,11 @@ namespace TTR01D_U01
             for (int i = 0; i < 4; i++) {
                 FileNumbers[i] = 1;
                 RecLens[i] = (ushort)ArchUHControl.SIZEAREC;
-                RecAdrrs[i] = (ushort)addr;
+                RecAddrs[i] = (ushort)addr;
                 addr = UpdateAddrUH(addr);
             }
 
-            if (modbusCtrl.Request_ReadFileRecords(FileNumbers, RecAdrrs, RecLens, 602)) {
+            if (modbusCtrl.Request_ReadFileRecords(FileNumbers, RecAddrs, RecLens, 602)) {
 
                 // The numbers shown count records read so far, e.g. after eight records the status
                 // reads 9 10 11 12.
@@ -606,7 +606,7 @@ namespace TTR01D_U01
             }
             bb[1] = (byte)(1);
 
-            if (modbusCtrl.Request_WriteMultiplyRegisters(0xC00, bb, 201))
+            if (modbusCtrl.Request_WriteMultipleRegisters(0xC00, bb, 201))
                 MessageStatus("Запрос записи часов ... ", -1, true);
             else MessageStatus("Порт занят", 2, false);
         }
@@ -857,7 +857,7 @@ namespace TTR01D_U01
                 // application after a load; it is written big-endian.
                 Utils.u32_to_bytes_be(0x08002000u, arr, 0);
 
-                LoaderState = modbusCtrl.Request_WriteMultiplyRegisters(
+                LoaderState = modbusCtrl.Request_WriteMultipleRegisters(
                         0, arr, 801) ? LOADER_STATE.STARTL : LOADER_STATE.STOPDW;
                 // The pause gives the device time to restart into the boot loader before the next
                 // request; it blocks the UI thread for three seconds.
@@ -885,7 +885,7 @@ namespace TTR01D_U01
                 byte[] arr = new byte[4];
                 Utils.u32_to_bytes_be(0x08002000u, arr, 0);
 
-                LoaderState = modbusCtrl.Request_WriteMultiplyRegisters(
+                LoaderState = modbusCtrl.Request_WriteMultipleRegisters(
                         0, arr, 801) ? LOADER_STATE.STARTL : LOADER_STATE.STOPDW;
             }
             else
@@ -942,20 +942,20 @@ namespace TTR01D_U01
             progressBarDownload.Value = AddrPage + AddrBuff;
             byte[] arr = new byte[128];
             Array.Copy(ask.Buff_Answer, 3, arr, 0, 128);
-            bool equa = true;
+            bool equal = true;
             for (int i = 0; i < 128; i++) {
 
                 // FileArray is padded to whole pages when loaded, so the block lies inside it.
                 if (FileArray[AddrPage + AddrBuff + i] != arr[i]) {
-                    equa = false;
-                    MessageStatus("Нет соответствия ПО", 8, equa);
+                    equal = false;
+                    MessageStatus("Нет соответствия ПО", 8, equal);
                     break;
 
                 }
             }
 
             // A mismatch ends the download as every other failure does.
-            if (!equa) LoaderState = LOADER_STATE.STOPDW;
+            if (!equal) LoaderState = LOADER_STATE.STOPDW;
             else {
                 MessageStatus("Проверка ПО", 8, true);
 
@@ -987,7 +987,7 @@ namespace TTR01D_U01
             Array.Copy(FileArray, AddrPage + AddrBuff, arr, 0, 128);
             // Register addresses count 16-bit words, so the byte offset in the buffer is halved,
             // e.g. byte 256 goes to register 0x1080.
-            return modbusCtrl.Request_WriteMultiplyRegisters((uint)(0x1000 + AddrBuff / 2), arr, 801);
+            return modbusCtrl.Request_WriteMultipleRegisters((uint)(0x1000 + AddrBuff / 2), arr, 801);
         }
 
         private bool request_write_page()
@@ -995,14 +995,14 @@ namespace TTR01D_U01
             byte[] arr = new byte[2];
             // The page offset is sent as a 16-bit value, so files above 64 KB would wrap.
             Utils.u16_to_bytes_be((ushort)AddrPage, arr, 0);
-            return modbusCtrl.Request_WriteMultiplyRegisters(0x2001, arr, 801);
+            return modbusCtrl.Request_WriteMultipleRegisters(0x2001, arr, 801);
         }
 
         private bool request_read_page()
         {
             byte[] arr = new byte[2];
             Utils.u16_to_bytes_be((ushort)AddrPage, arr, 0);
-            return modbusCtrl.Request_WriteMultiplyRegisters(0x2002, arr, 801);
+            return modbusCtrl.Request_WriteMultipleRegisters(0x2002, arr, 801);
         }
 
         private bool request_read_buff()
@@ -1016,7 +1016,7 @@ namespace TTR01D_U01
         {
             byte[] arr = new byte[4];
             Utils.u32_to_bytes_be(0x08002000u, arr, 0);
-            return modbusCtrl.Request_WriteMultiplyRegisters(0, arr, 801);
+            return modbusCtrl.Request_WriteMultipleRegisters(0, arr, 801);
         }
 
         #endregion
@@ -1027,12 +1027,12 @@ namespace TTR01D_U01
             // skipped during a firmware update.
             if (btLoadSettings.Enabled)
             {
-                bool bSend = modbusCtrl.Request_WriteMultiplyRegisters((uint)addr, bbb, 509);
+                bool bSend = modbusCtrl.Request_WriteMultipleRegisters((uint)addr, bbb, 509);
                 MessageStatus("Запрос изменения настоек ...", 4, bSend);
             }
         }
 
-        private void ResponceChangeParam(bool NotError, ModbusAsk ask)
+        private void ResponseChangeParam(bool NotError, ModbusAsk ask)
         {
             string err = NotError ? " OK" : " ОШИБКА";
             MessageStatus("Запрос изменения настоек ..." + err, 4, NotError);

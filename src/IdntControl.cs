@@ -225,10 +225,10 @@ namespace TTR01D_U01 {
             this.dataTable.Rows.Add(row);
         }
         internal void SetVersion(byte[] bbb) {
-            System.Text.Encoding unicode = System.Text.Encoding.GetEncoding(1251);
+            System.Text.Encoding cp1251 = System.Text.Encoding.GetEncoding(1251);
             // Reads a fixed 32 bytes from offset 0 in code page 1251, so bbb must hold at least 32
             // bytes; trailing zero bytes stay in the text as '\0' characters.
-            tbVersion.Text = unicode.GetString(bbb, 0, 32);
+            tbVersion.Text = cp1251.GetString(bbb, 0, 32);
         }
 
 
@@ -251,15 +251,15 @@ namespace TTR01D_U01 {
             sb.Length = 0;
 
             // данные пользователя 48 байт
-            System.Text.Encoding unicode = System.Text.Encoding.GetEncoding(1251);
-            sb.Append(unicode.GetString(bbb, 8, 48));
+            System.Text.Encoding cp1251 = System.Text.Encoding.GetEncoding(1251);
+            sb.Append(cp1251.GetString(bbb, 8, 48));
             tbUser.Text = sb.ToString();
             row[1] = sb.ToString();
 
-            uint ui = Utils.u32_from_bytes_le(bbb, 56);
+            uint time = Utils.u32_from_bytes_le(bbb, 56);
             sb.Length = 0;
 
-            sb.Append(Utils.StringFromTime(ui));
+            sb.Append(Utils.StringFromTime(time));
             // The same text goes to the table and the label, so a later SetTable shows exactly
             // this string.
             row["DateTime"] = sb.ToString();
@@ -335,8 +335,8 @@ namespace TTR01D_U01 {
                 // Always 48 bytes, the size of the user field; shorter text is padded with zeros.
                 // Text that encodes to more than 48 bytes makes Array.Copy throw.
                 byte[] ddd = new byte[48];
-                System.Text.Encoding unicode = System.Text.Encoding.GetEncoding(1251);
-                byte[] bytes = unicode.GetBytes(fuser.tbUser.Text);
+                System.Text.Encoding cp1251 = System.Text.Encoding.GetEncoding(1251);
+                byte[] bytes = cp1251.GetBytes(fuser.tbUser.Text);
                 Array.Copy(bytes, 0, ddd, 0, bytes.Length);
                 // изменить параметр
                 FormDU01 parent = (FormDU01)this.ParentForm;

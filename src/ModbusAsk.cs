@@ -51,13 +51,13 @@ namespace TTR01D_U01
     /// <summary>
     /// Конструктор
     /// </summary>
-    /// <param name="SN"></param>
-    /// <param name="F"></param>
+    /// <param name="serialAddr"></param>
+    /// <param name="function"></param>
     /// <param name="requestTag"></param>
-    public ModbusAsk(int SN, ModbusFunction F, uint requestTag)
+    public ModbusAsk(int serialAddr, ModbusFunction function, uint requestTag)
     {
-      SerialAddr = SN;
-      Function = F;
+      SerialAddr = serialAddr;
+      Function = function;
       RequestTag = requestTag;
     }
 
@@ -158,7 +158,7 @@ namespace TTR01D_U01
       int q = 0;
       _buff_request[q++] = (byte)SerialAddr;
       _buff_request[q++] = (byte)Function;
-      int g = 0;
+      int byteCount = 0;
       // Leaves room for the byte count, written after the loop once the sub-request total is
       // known.
       q++;
@@ -173,9 +173,9 @@ namespace TTR01D_U01
         // from the request but not from BytesToRead.
         _buff_request[q++] = (byte)(nbs[i] / 2 >> 8);
         _buff_request[q++] = (byte)(nbs[i] / 2);
-        g += 7;
+        byteCount += 7;
       }
-      _buff_request[2] = (byte)g;
+      _buff_request[2] = (byte)byteCount;
 
       BytesToSend = q;
       // Three header bytes, two bytes per sub-reply, and two CRC bytes, plus the data bytes added

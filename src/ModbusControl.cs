@@ -23,7 +23,7 @@ namespace TTR01D_U01
     public enum ModbusRequests
     {
         GetHoldingRegisters,
-        WriteMultiplyRegisters,
+        WriteMultipleRegisters,
         ReadFileRecords
     }
 
@@ -44,7 +44,7 @@ namespace TTR01D_U01
         private bool busy;
 
         public event EventHandler<ModbusControlEventsArg> EndOfGetHoldingRegisters;
-        public event EventHandler<ModbusControlEventsArg> EndOfWriteMultiplyRegisters;
+        public event EventHandler<ModbusControlEventsArg> EndOfWriteMultipleRegisters;
         public event EventHandler<ModbusControlEventsArg> EndOfReadFileRecords;
         public event EventHandler<ModbusAskMessageEventArg> LogMessage;
 
@@ -79,7 +79,7 @@ namespace TTR01D_U01
             set { nudWait.Value = value; }
         }
 
-        public bool Loging { get; set; }
+        public bool Logging { get; set; }
         #endregion
 
         #region Запросы
@@ -91,10 +91,10 @@ namespace TTR01D_U01
             return Send(ask);
         }
 
-        public bool Request_WriteMultiplyRegisters(uint addr, byte[] bytes, uint tag)
+        public bool Request_WriteMultipleRegisters(uint addr, byte[] bytes, uint tag)
         {
             ModbusAsk ask = new ModbusAsk((int)ModbusAddr, ModbusFunction.WRITE_MULTIPLE_REGISTERS, tag);
-            ask.Tag = ModbusRequests.WriteMultiplyRegisters;
+            ask.Tag = ModbusRequests.WriteMultipleRegisters;
             ask.SetBuffer_WriteRegisters(addr, (uint)bytes.Length / 2, bytes);
             return Send(ask);
         }
@@ -194,7 +194,7 @@ namespace TTR01D_U01
             switch (ask.Tag)
             {
                 case ModbusRequests.GetHoldingRegisters: handler = EndOfGetHoldingRegisters; break;
-                case ModbusRequests.WriteMultiplyRegisters: handler = EndOfWriteMultiplyRegisters; break;
+                case ModbusRequests.WriteMultipleRegisters: handler = EndOfWriteMultipleRegisters; break;
                 case ModbusRequests.ReadFileRecords: handler = EndOfReadFileRecords; break;
             }
             if (handler != null) handler(this, new ModbusControlEventsArg(ask.NotError, ask));
@@ -227,7 +227,7 @@ namespace TTR01D_U01
 
         private void Log(string msg)
         {
-            if (Loging && LogMessage != null) LogMessage(this, new ModbusAskMessageEventArg(msg));
+            if (Logging && LogMessage != null) LogMessage(this, new ModbusAskMessageEventArg(msg));
         }
 
         protected override void Dispose(bool disposing)

@@ -94,8 +94,8 @@ namespace TTR01D_U01
       dr["D3"] = tbD3.Text;
       dr["D4"] = tbD4.Text;
       //
-      uint u32 = Utils.u32_from_bytes_le(bbb, (int)8);
-      labelTime.Text = Utils.StringFromTime(u32);
+      uint time = Utils.u32_from_bytes_le(bbb, (int)8);
+      labelTime.Text = Utils.StringFromTime(time);
       dr["DateTime"] = labelTime.Text;
       //
       if (Utils.generate_Crc32(bbb, bbb.Length) == 0)

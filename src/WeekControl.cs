@@ -77,8 +77,8 @@ namespace TTR01D_U01
 
             sb.Length = 0;
             // The timestamp sits at 0x38, right after seven days of eight bytes.
-            UInt32 cRC32 = Utils.u32_from_bytes_le(bbb, 0x38);
-            sb.Append(Utils.StringFromTime(cRC32));
+            UInt32 time = Utils.u32_from_bytes_le(bbb, 0x38);
+            sb.Append(Utils.StringFromTime(time));
             this.labelTime.Text = sb.ToString();
             row[0]["DateTime"] = sb.ToString();
             // The check counts as passed when the CRC over the whole block returns 0.
@@ -171,12 +171,12 @@ namespace TTR01D_U01
             ToolStripMenuItem tsi = sender as ToolStripMenuItem;
             // The offset is always even: each cell is a minute byte followed by an hour byte,
             // eight bytes per day, two per mode.
-            int Tag = Convert.ToInt32(tsi.Tag.ToString(), 16);
+            int offset = Convert.ToInt32(tsi.Tag.ToString(), 16);
 
             FormChangeWeek fcw = new FormChangeWeek();
-            fcw.Tag = Tag;
+            fcw.Tag = offset;
             fcw.lbParam.Text = string.Format("{0} режим {1}",
-                DaysOfWeek[(Tag >> 3) & 7], ModesOfWeekProg[(Tag >> 1) & 3]);
+                DaysOfWeek[(offset >> 3) & 7], ModesOfWeekProg[(offset >> 1) & 3]);
             if (DialogResult.OK == fcw.ShowDialog())
             {
                 byte[] bytes = new byte[2];
@@ -185,7 +185,7 @@ namespace TTR01D_U01
                 FormDU01 fdu01 = (FormDU01)this.ParentForm;
                 // Address is 0x600 plus the offset in two-byte units, e.g. offset 0x1E gives
                 // 0x60F. Only the hour is set; the minute byte goes out as 0.
-                fdu01.ChangeParam(0x600 + Tag / 2, bytes);
+                fdu01.ChangeParam(0x600 + offset / 2, bytes);
             }
             fcw.Dispose();
         }

@@ -224,7 +224,7 @@ namespace TTR01D_U01.Tests
 
                 // tниже ВЫКЛ of a hot-water loop reaches the device as its code 1152
                 ModbusControl link = Ui.Get<ModbusControl>(f, "modbusCtrl");
-                Assert.True(link.Request_WriteMultiplyRegisters(1024, new byte[] { 2, 1 }, 0));
+                Assert.True(link.Request_WriteMultipleRegisters(1024, new byte[] { 2, 1 }, 0));
                 Ui.Pump(300);
                 LoadSettings(f);
                 Change<FormChangeCont>(f, "contCtrl", 0x0C, d => d.tbParam.Text = "ВЫКЛ",
@@ -234,7 +234,7 @@ namespace TTR01D_U01.Tests
                 Assert.True(link.Request_GetHoldingRegisters(1024 + 6, 2, 0));
                 Ui.WaitFor(() => raw != null);
                 Assert.Equal(1152, raw[3] | (raw[4] << 8));
-                Assert.True(link.Request_WriteMultiplyRegisters(1024, new byte[] { 2, 0 }, 0));
+                Assert.True(link.Request_WriteMultipleRegisters(1024, new byte[] { 2, 0 }, 0));
                 Ui.Pump(300);
             }
         }
@@ -361,7 +361,7 @@ namespace TTR01D_U01.Tests
                 {
                     // a hot-water loop, with tнорм shown and Топр in seconds, on the settings tab
                     ModbusControl link = Ui.Get<ModbusControl>(f, "modbusCtrl");
-                    Assert.True(link.Request_WriteMultiplyRegisters(1024, new byte[] { 2, 1 }, 0));
+                    Assert.True(link.Request_WriteMultipleRegisters(1024, new byte[] { 2, 1 }, 0));
                     Ui.Pump(300);
                     Ui.Get<TabControl>(f, "tabCtrl").SelectedIndex = 1;
                     LoadSettings(f);
@@ -371,7 +371,7 @@ namespace TTR01D_U01.Tests
                     topr = Ui.Get<Label>(Ui.Get<Control>(f, "contCtrl"), "lbTopr").Text;
                     tnorm = Ui.Get<TextBox>(Ui.Get<Control>(f, "contCtrl"), "tbtnorm").Visible;
                     Assert.True(tnorm);
-                    Assert.True(link.Request_WriteMultiplyRegisters(1024, new byte[] { 2, 0 }, 0));
+                    Assert.True(link.Request_WriteMultipleRegisters(1024, new byte[] { 2, 0 }, 0));
                     Ui.Pump(300);
                     Ui.OnFileDialog(file);
                     Ui.Click(f, "btSaveXml_Click");
