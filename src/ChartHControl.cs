@@ -188,7 +188,7 @@ namespace TTR01D_U01
             for (int i = dTable.Rows.Count; i > 0; i--)
             {
                 DataRow row = dTable.Rows[i - 1];
-                int time = (int)TTR01D_U01.Utils.TimeFromString(((string)row["DateTime"]));
+                int time = (int)Utils.TimeFromString((string)row["DateTime"]);
                 
                 // Hour is 0 only before the first row, so this branch seeds the series. No hour
                 // gap is possible before it.

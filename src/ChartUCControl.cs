@@ -690,7 +690,7 @@ namespace TTR01D_U01
                 IsLegendCaptured = false;
                 // Any left-button release, including the end of a drag, also toggles a legend
                 // entry if the release point is over its circle.
-                bool ret = UpdateCheckBoxes(e.Location);
+                UpdateCheckBoxes(e.Location);
             }
         }
 

@@ -15,7 +15,7 @@ namespace TTR01D_U01
         /// A reading equal to T_ERR marks a missing value. Every test below plots or scales only
         /// values strictly greater than it, so a real reading must never fall at or below it.
         /// </summary>
-        const int T_ERR = (short)-8192;
+        const int T_ERR = -8192;
         struct ChartDataStruct
         {
             public int[] tt;
@@ -585,7 +585,7 @@ namespace TTR01D_U01
                 {
                     float x = e.Location.X - ChartPA.X;
                     float f = x / ChartPA.Width;
-                    float m = (float)MarkerX / (float)SectionCount;
+                    float m = (float)MarkerX / SectionCount;
                     // The marker is grabbed only if the press is within 1/64 of the plot width
                     // from the marker line.
                     IsMarkerCaptured = Math.Abs(f - m) < (1 / 64F);

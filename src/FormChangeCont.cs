@@ -25,11 +25,11 @@ namespace TTR01D_U01
 
 		private ComboBox cmbBoxMode;
 
-		public int TypeUpr = new int();
+		public int TypeUpr;
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && !(this.components == null))
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

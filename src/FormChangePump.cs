@@ -30,7 +30,7 @@ namespace TTR01D_U01
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && !(this.components == null))
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

@@ -18,7 +18,6 @@ namespace TTR01D_U01
         private void FormDU01_Load(object sender, EventArgs e)
         {
             tbLog.Visible = false;
-            tbLog.Visible = false;
             ClearEditMenus(this);
             
             // The product version is appended so the title shows which build is running.
@@ -152,32 +151,29 @@ namespace TTR01D_U01
         private void modbusCtrl_EndOfGetHoldingRegisters(object sender, ModbusControlEventsArg e)
         {
             ModbusAsk ask = (ModbusAsk)e.AnswerObject;
-            bool NotError = e.NotError;
             switch (ask.RequestTag) {
-                case 101: LoadCurrent(NotError, ask); break;
-                case 501: LoadSettings(NotError, ask); break;
-                case 602: GetArchUH(NotError, ask); break;
-                case 801: Download(NotError, ask); break;
+                case 101: LoadCurrent(e.NotError, ask); break;
+                case 501: LoadSettings(e.NotError, ask); break;
+                case 602: GetArchUH(e.NotError, ask); break;
+                case 801: Download(e.NotError, ask); break;
             }
         }
 
         private void modbusCtrl_EndOfWriteMultipleRegisters(object sender, ModbusControlEventsArg e)
         {
             ModbusAsk ask = (ModbusAsk)e.AnswerObject;
-            bool NotError = e.NotError;
             switch (ask.RequestTag) {
-                case 201: UpdateClock(NotError, ask); break;
-                case 509:ResponseChangeParam(NotError, ask); break;
-                case 801: Download(NotError, ask); break;
+                case 201: UpdateClock(e.NotError, ask); break;
+                case 509:ResponseChangeParam(e.NotError, ask); break;
+                case 801: Download(e.NotError, ask); break;
             }
         }
 
         private void modbusCtrl_EndOfReadFileRecords(object sender, ModbusControlEventsArg e)
         {
             ModbusAsk ask = (ModbusAsk)e.AnswerObject;
-            bool NotError = e.NotError;
             switch (ask.RequestTag) {
-                case 602: GetArchUH(NotError, ask); break;
+                case 602: GetArchUH(e.NotError, ask); break;
             }
         }
 
@@ -604,7 +600,7 @@ namespace TTR01D_U01
                 case DayOfWeek.Saturday: bb[0] = 6; break;
                 case DayOfWeek.Sunday: bb[0] = 7; break;
             }
-            bb[1] = (byte)(1);
+            bb[1] = 1;
 
             if (modbusCtrl.Request_WriteMultipleRegisters(0xC00, bb, 201))
                 MessageStatus("Запрос записи часов ... ", -1, true);

@@ -109,8 +109,8 @@ namespace TTR01D_U01
       _buff_request[q++] = (byte)SerialAddr;
       _buff_request[q++] = (byte)Function;
       // Byte count 7 and reference type 6 describe a single sub-request.
-      _buff_request[q++] = (byte)7;
-      _buff_request[q++] = (byte)6;
+      _buff_request[q++] = 7;
+      _buff_request[q++] = 6;
       _buff_request[q++] = (byte)(fileNumber >> 8);
       _buff_request[q++] = (byte)fileNumber;
       _buff_request[q++] = (byte)(recNumber >> 8);
@@ -164,7 +164,7 @@ namespace TTR01D_U01
       q++;
       for (int i = 0; i < rns.Length; i++)
       {
-        _buff_request[q++] = (byte)6;
+        _buff_request[q++] = 6;
         _buff_request[q++] = (byte)(fns[i] >> 8);
         _buff_request[q++] = (byte)fns[i];
         _buff_request[q++] = (byte)(rns[i] >> 8);

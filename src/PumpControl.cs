@@ -55,8 +55,7 @@ namespace TTR01D_U01
 
       sb.Length = 0;
       //
-      byte b_type = bbb[1];
-      switch (b_type)
+      switch (bbb[1])
       {
         case 0: sb.Append("ВЫКЛ"); break;
         case 1: sb.Append("Н1");  break;
@@ -69,8 +68,7 @@ namespace TTR01D_U01
       dr["Type"] = sb.ToString();
       //
       sb.Length = 0;
-      byte b_mode =  bbb[0];
-      switch (b_mode)
+      switch (bbb[0])
       {
         case 0:  sb.Append("СТОП");  break;
         case 1:  sb.Append("ВКЛ");   break;
@@ -94,7 +92,7 @@ namespace TTR01D_U01
       dr["D3"] = tbD3.Text;
       dr["D4"] = tbD4.Text;
       //
-      uint time = Utils.u32_from_bytes_le(bbb, (int)8);
+      uint time = Utils.u32_from_bytes_le(bbb, 8);
       labelTime.Text = Utils.StringFromTime(time);
       dr["DateTime"] = labelTime.Text;
       //
@@ -173,22 +171,22 @@ namespace TTR01D_U01
     {
       // The tag is the byte offset of the clicked field; the menu handler reads it back to choose
       // what to edit.
-      contextMenuStrip.Items[0].Tag = (int)0;
+      contextMenuStrip.Items[0].Tag = 0;
     }
 
     private void tbAVR_MouseDown(object sender, MouseEventArgs e)
     {
-      contextMenuStrip.Items[0].Tag = (int)2;
+      contextMenuStrip.Items[0].Tag = 2;
     }
 
     private void tbD3_MouseDown(object sender, MouseEventArgs e)
     {
-      contextMenuStrip.Items[0].Tag = (int)3;
+      contextMenuStrip.Items[0].Tag = 3;
     }
 
     private void tbD4_MouseDown(object sender, MouseEventArgs e)
     {
-      contextMenuStrip.Items[0].Tag = (int)4;
+      contextMenuStrip.Items[0].Tag = 4;
     }
 
     private void changeToolStripMenuItem_Click(object sender, EventArgs e)
