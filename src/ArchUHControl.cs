@@ -843,7 +843,7 @@ namespace TTR01D_U01
 					first[2] = Utils.tempr_from_text((string)dr["tnv"]);
 					first[3] = Utils.tempr_from_text((string)dr["tkn"]);
 					first[4] = Utils.tempr_from_text((string)dr["tav"]);
-					first[5] = (int)dt;
+					first[N_CHARTS] = (int)dt;
 					PrintListData.Add(first);
 					dt = (uint)Utils.IncrementHour((int)dt);
 					continue;
@@ -852,7 +852,7 @@ namespace TTR01D_U01
 				{ // 
 					int[] gap = new int[N_CHARTS+1];
 					for (int x = 0; x < N_CHARTS; /* */) gap[x++] = T_ERR;
-					gap[5] = (int)dt;
+					gap[N_CHARTS] = (int)dt;
 					PrintListData.Add(gap);
 					dt = (uint)Utils.IncrementHour((int)dt);
 				}
@@ -863,7 +863,7 @@ namespace TTR01D_U01
 				entry[2] = Utils.tempr_from_text((string)dr["tnv"]);
 				entry[3] = Utils.tempr_from_text((string)dr["tkn"]);
 				entry[4] = Utils.tempr_from_text((string)dr["tav"]);
-				entry[5] = (int)dt;
+				entry[N_CHARTS] = (int)dt;
 				PrintListData.Add(entry);
 				dt = (uint)Utils.IncrementHour((int)dt);
 			}
@@ -1190,7 +1190,7 @@ namespace TTR01D_U01
 						g.DrawLine(pxline, point2D(n, PrintLimitMin), point2D(n, PrintLimitMax));
 						// The day and hour use the same bit fields as get_DTStart.
 						g.DrawString(string.Format("{0:D2} {1} {2:D2}ч",
-							(entry[5] >> 17) & 0x1F, Utils.MonthTextFromTime(entry[5]), (entry[5] >> 12) & 0x1F
+							(entry[N_CHARTS] >> 17) & 0x1F, Utils.MonthTextFromTime(entry[N_CHARTS]), (entry[N_CHARTS] >> 12) & 0x1F
 							), fnt, Brushes.Black, point2D(n, PrintLimitMin), fxCenter);
 					}
 					n++;

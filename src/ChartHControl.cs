@@ -203,31 +203,31 @@ namespace TTR01D_U01
                     // channel's last value, and the channel's flag bit (3 + channel) marks it for
                     // thin drawing.
                     chartData.tt[0] = Utils.tempr_from_text(((String)row["tzd"]));
-                    if (chartData.tt[0] <= -8192) {
+                    if (chartData.tt[0] <= Utils.T_ERR) {
                         chartData.tt[0] = lastTzd;
                         chartData.Flags |= (1 << 3);
                     }
 
                     chartData.tt[1] = Utils.tempr_from_text(((String)row["tup"]));
-                    if (chartData.tt[1] <= -8192) {
+                    if (chartData.tt[1] <= Utils.T_ERR) {
                         chartData.tt[1] = lastTup;
                         chartData.Flags |= (1 << 4);
                     }
 
                     chartData.tt[2] = Utils.tempr_from_text(((String)row["tnv"]));
-                    if (chartData.tt[2] <= -8192) {
+                    if (chartData.tt[2] <= Utils.T_ERR) {
                         chartData.tt[2] = lastTnv;
                         chartData.Flags |= (1 << 5);
                     }
 
                     chartData.tt[3] = Utils.tempr_from_text(((String)row["tkn"]));
-                    if (chartData.tt[3] <= -8192) {
+                    if (chartData.tt[3] <= Utils.T_ERR) {
                         chartData.tt[3] = lastTkn;
                         chartData.Flags |= (1 << 6);
                     }
 
                     chartData.tt[4] = Utils.tempr_from_text(((String)row["tav"]));
-                    if (chartData.tt[4] <= -8192) {
+                    if (chartData.tt[4] <= Utils.T_ERR) {
                         chartData.tt[4] = lastTav;
                         chartData.Flags |= (1 << 7);
                     }
@@ -263,31 +263,31 @@ namespace TTR01D_U01
                     chartData.Flags = 0;
 
                     chartData.tt[0] = Utils.tempr_from_text(((String)row["tzd"]));
-                    if (chartData.tt[0] <= -8192) {
+                    if (chartData.tt[0] <= Utils.T_ERR) {
                         chartData.tt[0] = lastTzd;
                         chartData.Flags |= (1 << 3);
                     }
 
                     chartData.tt[1] = Utils.tempr_from_text(((String)row["tup"]));
-                    if (chartData.tt[1] <= -8192) {
+                    if (chartData.tt[1] <= Utils.T_ERR) {
                         chartData.tt[1] = lastTup;
                         chartData.Flags |= (1 << 4);
                     }
 
                     chartData.tt[2] = Utils.tempr_from_text(((String)row["tnv"]));
-                    if (chartData.tt[2] <= -8192) {
+                    if (chartData.tt[2] <= Utils.T_ERR) {
                         chartData.tt[2] = lastTnv;
                         chartData.Flags |= (1 << 5);
                     }
 
                     chartData.tt[3] = Utils.tempr_from_text(((String)row["tkn"]));
-                    if (chartData.tt[3] <= -8192) {
+                    if (chartData.tt[3] <= Utils.T_ERR) {
                         chartData.tt[3] = lastTkn;
                         chartData.Flags |= (1 << 6);
                     }
 
                     chartData.tt[4] = Utils.tempr_from_text(((String)row["tav"]));
-                    if (chartData.tt[4] <= -8192) {
+                    if (chartData.tt[4] <= Utils.T_ERR) {
                         chartData.tt[4] = lastTav;
                         chartData.Flags |= (1 << 7);
                     }
@@ -321,7 +321,7 @@ namespace TTR01D_U01
 
             // These start values are outside any real reading, so the first enabled value sets
             // both limits.
-            ChartLimitMax = -8192;
+            ChartLimitMax = Utils.T_ERR;
             ChartLimitMin = +32000;
 
             foreach (ChartDataStruct cds in ChartDataList)

@@ -727,28 +727,28 @@ public class ContControl: UserControl
         shortValue = Utils.i16_from_bytes_le(bbb, 14);
         // Zero means the alarm is off, so a threshold of exactly 0.0 °C cannot be shown as a
         // number.
-        if (shortValue == 0) tbtAlow.Text = "ВЫКЛ";
+        if (shortValue == tALOW_OFF) tbtAlow.Text = "ВЫКЛ";
         //как оказалось шрифт не моноширинный, из-за этого текст может наехать в соседний вывод. чтоб нормально прогнать тесты укоротим число до одного знака после запятой
         else tbtAlow.Text = string.Format("{0:F1}", shortValue / 128.0);
         row["tAlow"] = tbtAlow.Text;
 
         //tAhigh
         shortValue = Utils.i16_from_bytes_le(bbb, 16);
-        if (shortValue == 0) tbtAhigh.Text = "ВЫКЛ";
+        if (shortValue == tAHIGH_OFF) tbtAhigh.Text = "ВЫКЛ";
         else tbtAhigh.Text = string.Format("{0:F1}", shortValue / 128.0);
         row["tAhigh"] = tbtAhigh.Text;
 
         //tBlow
         shortValue = Utils.i16_from_bytes_le(bbb, 18);
-        if (shortValue == 0) tbtBlow.Text = "ВЫКЛ";
-        else if (shortValue == 20480) tbtBlow.Text = "ГРАФ";
+        if (shortValue == tBLOW_OFF) tbtBlow.Text = "ВЫКЛ";
+        else if (shortValue == tBLOW_GRF) tbtBlow.Text = "ГРАФ";
         else tbtBlow.Text = string.Format("{0:F1}", shortValue / 128.0);
         row["tBlow"] = tbtBlow.Text;
 
         //tBhigh
         shortValue = Utils.i16_from_bytes_le(bbb, 20);
-        if (shortValue == 0) tbtBhigh.Text = "ВЫКЛ";
-        else if (shortValue == 20480) tbtBhigh.Text = "ГРАФ";
+        if (shortValue == tBHIGH_OFF) tbtBhigh.Text = "ВЫКЛ";
+        else if (shortValue == tBHIGH_GRF) tbtBhigh.Text = "ГРАФ";
         else tbtBhigh.Text = string.Format("{0:F1}", shortValue / 128.0);
         row["tBhigh"] = tbtBhigh.Text;
         

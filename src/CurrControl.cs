@@ -56,7 +56,7 @@ namespace TTR01D_U01 {
             for (int i = 0; i < 5; i++) {
                 short t = Utils.i16_from_bytes_le(bbb, Offsets[i]);
                 // As the archive shows them: "----" at or below -8192 (T_ERR).
-                boxes[i].Text = (t <= -8192) ? "----" : string.Format("{0:F1}", t / 128.0);
+                boxes[i].Text = (t <= Utils.T_ERR) ? "----" : string.Format("{0:F1}", t / 128.0);
                 row[Columns[i]] = boxes[i].Text;
             }
 

@@ -409,7 +409,7 @@ namespace TTR01D_U01
 
 		/// <summary>
 		/// Temperatures are stored in 1/128 °C. For example, 15 °C becomes 1920 and 90 °C becomes
-		/// 11520. The -8192 sentinel for unparsable text falls below every accepted range.
+		/// 11520. The T_ERR sentinel for unparsable text falls below every accepted range.
 		/// </summary>
 		internal int value_from_text_tnorm()
 		{
@@ -421,7 +421,7 @@ namespace TTR01D_U01
 			}
 			else
 			{
-				result = -8192;
+				result = Utils.T_ERR;
 			}
 			return result;
 		}
@@ -471,7 +471,7 @@ namespace TTR01D_U01
 				}
 				else
 				{
-					result = -8192;
+					result = Utils.T_ERR;
 				}
 			}
 			return result;
@@ -482,7 +482,7 @@ namespace TTR01D_U01
 			int value = this.value_from_text_tAlow();
 			// 0 means ВЫКЛ and is always accepted. Typing 0 also gives 0, so a typed zero is
 			// treated the same as ВЫКЛ.
-			return value != 0 && (1280 > value || value > 8960);
+			return value != ContControl.tALOW_OFF && (ContControl.tALOW_MIN > value || value > ContControl.tALOW_MAX);
 		}
 
 		internal int value_from_text_tAlow()
@@ -491,7 +491,7 @@ namespace TTR01D_U01
 			int result;
 			if (this.tbParam.Text.ToUpper() == "ВЫКЛ")
 			{
-				result = 0;
+				result = ContControl.tALOW_OFF;
 			}
 			else
 			{
@@ -501,7 +501,7 @@ namespace TTR01D_U01
 				}
 				else
 				{
-					result = -8192;
+					result = Utils.T_ERR;
 				}
 			}
 			return result;
@@ -510,7 +510,7 @@ namespace TTR01D_U01
 		private bool not_validate_tAhigh()
 		{
 			int value = this.value_from_text_tAhigh();
-			return value != 0 && (2560 > value || value > 15360);
+			return value != ContControl.tAHIGH_OFF && (ContControl.tAHIGH_MIN > value || value > ContControl.tAHIGH_MAX);
 		}
 
 		internal int value_from_text_tAhigh()
@@ -519,7 +519,7 @@ namespace TTR01D_U01
 			int result;
 			if (this.tbParam.Text.ToUpper() == "ВЫКЛ")
 			{
-				result = 0;
+				result = ContControl.tAHIGH_OFF;
 			}
 			else
 			{
@@ -529,7 +529,7 @@ namespace TTR01D_U01
 				}
 				else
 				{
-					result = -8192;
+					result = Utils.T_ERR;
 				}
 			}
 			return result;
@@ -541,7 +541,7 @@ namespace TTR01D_U01
 			// 20480 (160 °C) is the ГРАФ code. It lies above the numeric range, so it cannot be
 			// confused with a typed temperature within 10..70 °C. A typed 160 is still accepted as
 			// ГРАФ.
-			return value != 0 && value != 20480 && (1280 > value || value > 8960);
+			return value != ContControl.tBLOW_OFF && value != ContControl.tBLOW_GRF && (ContControl.tBLOW_MIN > value || value > ContControl.tBLOW_MAX);
 		}
 
 		internal int value_from_text_tBlow()
@@ -550,13 +550,13 @@ namespace TTR01D_U01
 			int result;
 			if (this.tbParam.Text.ToUpper() == "ВЫКЛ")
 			{
-				result = 0;
+				result = ContControl.tBLOW_OFF;
 			}
 			else
 			{
 				if (this.tbParam.Text.ToUpper() == "ГРАФ")
 				{
-					result = 20480;
+					result = ContControl.tBLOW_GRF;
 				}
 				else
 				{
@@ -566,7 +566,7 @@ namespace TTR01D_U01
 					}
 					else
 					{
-						result = -8192;
+						result = Utils.T_ERR;
 					}
 				}
 			}
@@ -578,7 +578,7 @@ namespace TTR01D_U01
 			int value = this.value_from_text_tBhigh();
 			// Bounds 2560..15360 are 20..120 °C. 0 (ВЫКЛ) and 20480 (ГРАФ) are accepted outside
 			// that range.
-			return value != 0 && value != 20480 && (2560 > value || value > 15360);
+			return value != ContControl.tBHIGH_OFF && value != ContControl.tBHIGH_GRF && (ContControl.tBHIGH_MIN > value || value > ContControl.tBHIGH_MAX);
 		}
 
 		internal int value_from_text_tBhigh()
@@ -587,13 +587,13 @@ namespace TTR01D_U01
 			int result;
 			if (this.tbParam.Text.ToUpper() == "ВЫКЛ")
 			{
-				result = 0;
+				result = ContControl.tBHIGH_OFF;
 			}
 			else
 			{
 				if (this.tbParam.Text.ToUpper() == "ГРАФ")
 				{
-					result = 20480;
+					result = ContControl.tBHIGH_GRF;
 				}
 				else
 				{
@@ -603,7 +603,7 @@ namespace TTR01D_U01
 					}
 					else
 					{
-						result = -8192;
+						result = Utils.T_ERR;
 					}
 				}
 			}

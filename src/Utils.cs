@@ -9,7 +9,7 @@ namespace TTR01D_U01
     /// </summary>
     internal static class Utils
     {
-        private const int T_ERR = -8192;
+        internal const int T_ERR = -8192;
 
         private static readonly string[] MonthNames = {
             "янв", "фев", "мар", "апр", "май", "июн", "июл", "авг", "сен", "окт", "ноя", "дек" };
