@@ -428,9 +428,9 @@ namespace TTR01D_U01
                     // Labels show raw counts divided by 128. For example, 256 shows as "2.0" and
                     // -640 as "-5.0".
                     Single y128 = i / 128.0f;
-                    String sss = y128.ToString("F1");
-                    SizeF fsz = g.MeasureString(sss, this.Font);
-                    g.DrawString(sss, this.Font, Brushes.Gray, new PointF(PlotAreaF.X - fsz.Width - 1, sY - fsz.Height / 2));
+                    String label = y128.ToString("F1");
+                    SizeF fsz = g.MeasureString(label, this.Font);
+                    g.DrawString(label, this.Font, Brushes.Gray, new PointF(PlotAreaF.X - fsz.Width - 1, sY - fsz.Height / 2));
                 }
                 // The negative side starts at -tickY so the zero line is not drawn twice.
                 for (int i = -tickY; i > YLimMin; i -= tickY)
@@ -438,9 +438,9 @@ namespace TTR01D_U01
                     PointF pfY = Point2D(0, i);
                     Single sY = pfY.Y;
                     g.DrawLine(pen, new PointF(PlotAreaF.X, sY), new PointF(PlotAreaF.Right, sY));
-                    String sss = (i/128.0f).ToString("F1");
-                    SizeF fsz = g.MeasureString(sss, this.Font);
-                    g.DrawString(sss, this.Font, Brushes.Gray, new PointF(PlotAreaF.X - fsz.Width - 1, sY - fsz.Height / 2));
+                    String label = (i/128.0f).ToString("F1");
+                    SizeF fsz = g.MeasureString(label, this.Font);
+                    g.DrawString(label, this.Font, Brushes.Gray, new PointF(PlotAreaF.X - fsz.Width - 1, sY - fsz.Height / 2));
                 }
 
             }

@@ -284,8 +284,7 @@ namespace TTR01D_U01
 
         private void DrawChart(Graphics g)
         {
-            IEnumerator<ChartDataStruct> IE =
-                (IEnumerator<ChartDataStruct>)ChartDataList.GetEnumerator();
+            IEnumerator<ChartDataStruct> IE = ChartDataList.GetEnumerator();
             IE.Reset();
             int elem = 0;
             IE.MoveNext();

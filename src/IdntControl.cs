@@ -334,15 +334,15 @@ namespace TTR01D_U01 {
             if (DialogResult.OK == fuser.ShowDialog()) {
                 // Always 48 bytes, the size of the user field; shorter text is padded with zeros.
                 // Text that encodes to more than 48 bytes makes Array.Copy throw.
-                byte[] ddd = new byte[48];
+                byte[] userData = new byte[48];
                 System.Text.Encoding cp1251 = System.Text.Encoding.GetEncoding(1251);
                 byte[] bytes = cp1251.GetBytes(fuser.tbUser.Text);
-                Array.Copy(bytes, 0, ddd, 0, bytes.Length);
+                Array.Copy(bytes, 0, userData, 0, bytes.Length);
                 // изменить параметр
                 FormDU01 parent = (FormDU01)this.ParentForm;
                 // Sends the new user text through the parent form, so this control only works when
                 // it is placed on a FormDU01.
-                parent.ChangeParam(260, ddd);
+                parent.ChangeParam(260, userData);
             }
             fuser.Dispose();
         }
