@@ -440,7 +440,7 @@ namespace TTR01D_U01
                     if ((n % ticksStep) == 0) {
                         g.DrawLine(pen, ChartPoint2D(i, ChartLimitMax), ChartPoint2D(i, ChartLimitMin));
                         // Bits 17..21 hold the day and bits 12..16 hold the hour.
-                        String dateString = String.Format("{0:D2} {1} {2:D2}ч", (cds.Hour >> 17) & 0x1F, TTR01D_U01.Utils.MonthTextFromTime(cds.Hour), (cds.Hour >> 12) & 0x1F);
+                        String dateString = String.Format("{0:D2} {1} {2:D2}ч", (cds.Hour >> 17) & 0x1F, Utils.MonthTextFromTime(cds.Hour), (cds.Hour >> 12) & 0x1F);
                         g.DrawString(dateString, Font, Brushes.Black, ChartPoint2D(i, ChartLimitMin), sf);
                     }
                     i++;
